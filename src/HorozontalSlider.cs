@@ -1,0 +1,121 @@
+using UnityEngine;
+
+/// <summary>
+/// Draggable knob between leftTexture and rightTexture. Its x position is saved per slider type in
+/// PlayerPrefs, and slidervalue is the knob's fraction of the way along the track.
+/// </summary>
+public class HorozontalSlider : MonoBehaviour {
+    public enum SliderType
+    {
+        music,
+        sfx,
+       CaliBeration
+    }
+    public HorozontalSlider.SliderType sliderType;
+    private bool toucActive;
+   
+    public GUITexture rightTexture;
+    public GUITexture leftTexture;
+    private Vector3 pos;
+    /// <summary>
+    /// Holds whichever slider ran Awake last, so with several sliders in a scene only one is
+    /// reachable through it.
+    /// </summary>
+    public static HorozontalSlider instance;
+   
+    public float slidervalue;
+    private float slideLenth;
+    private float currentSlideLenth;
+    public float xcmpTransformPos;
+
+    private void Awake()
+    {
+        HorozontalSlider.instance = this;
+    }
+
+    private void Start()
+    {
+    
+        switch (this.sliderType)
+        {
+            case HorozontalSlider.SliderType.music:
+                Vector3 position = base.transform.position;
+                // GetFloat returns 0 when the key has never been saved, so on first run the knob
+                // is moved to x 0.
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("music");
+                if ((double)this.xcmpTransformPos != (double)position.x)
+                    position.x = this.xcmpTransformPos;
+                base.transform.position = position;
+                break;
+            case HorozontalSlider.SliderType.sfx:
+                Vector3 vector3_1 = base.transform.position;
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue");
+                if ((double)this.xcmpTransformPos != (double)vector3_1.x)
+                    vector3_1.x = this.xcmpTransformPos;
+                base.transform.position = vector3_1;
+                break;
+            case HorozontalSlider.SliderType.CaliBeration:
+                Vector3 vector3_2 = base.transform.position;
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue");
+                if ((double)this.xcmpTransformPos != (double)vector3_2.x)
+                {
+                    Debug.Log((object)"CaliBeration");
+                    vector3_2.x = this.xcmpTransformPos;
+                }
+                base.transform.position = vector3_2;
+                break;
+        }
+        this.pos = base.transform.position;
+        // Uses full 3D distances, so slidervalue is the horizontal fraction only while the knob
+        // and both ends share y and z. Example: left 0.3, right 0.7, knob 0.5 gives 0.2 / 0.4 =
+        // 0.5.
+        this.slideLenth = (this.rightTexture.transform.position - this.leftTexture.transform.position).magnitude;
+        this.currentSlideLenth = (base.transform.position - this.leftTexture.transform.position).magnitude;
+        this.slidervalue = this.currentSlideLenth / this.slideLenth;
+    }
+
+    private void Update()
+    {
+        if (Input.GetMouseButtonDown(0) && base.guiTexture.HitTest(Input.mousePosition, Camera.main))
+            this.toucActive = true;
+        // Values are written only on release, not every frame of a drag. Music and sfx store both
+        // raw x and fraction; calibration stores raw x only.
+        if (Input.GetMouseButtonUp(0))
+        {
+            this.toucActive = false;
+            switch (this.sliderType)
+            {
+                case HorozontalSlider.SliderType.music:
+                    PlayerPrefs.SetFloat("music", this.xcmpTransformPos);
+                    PlayerPrefs.SetFloat("MUSICVALUE", this.slidervalue);
+                    AudioManager.instance.SetSond();
+                    break;
+                case HorozontalSlider.SliderType.sfx:
+                    PlayerPrefs.SetFloat("sfxvalue", this.xcmpTransformPos);
+                    PlayerPrefs.SetFloat("SFXVALUE", this.slidervalue);
+                    AudioManager.instance.SetSond();
+                    break;
+                case HorozontalSlider.SliderType.CaliBeration:
+                    PlayerPrefs.SetFloat("CaliberationValue", this.xcmpTransformPos);
+                    break;
+            }
+        }
+        // Dragging needs a press that began on this knob, a held button, and a knob already inside
+        // the track.
+        if (!this.toucActive || !Input.GetMouseButton(0) || ((double)this.pos.x < (double)this.leftTexture.transform.position.x || (double)this.pos.x > (double)this.rightTexture.transform.position.x))
+            return;
+        // Converts pixels to the 0..1 screen space GUITexture positions use. Example: 540 on a
+        // 1080 wide screen gives 0.5.
+        this.pos.x = Input.mousePosition.x / Screen.width;
+		if ((double)this.pos.x >= (double)this.rightTexture.transform.position.x)
+            this.pos.x = this.rightTexture.transform.position.x;
+        if ((double)this.pos.x <= (double)this.leftTexture.transform.position.x)
+            this.pos.x = this.leftTexture.transform.position.x;
+        base.transform.position = this.pos;
+        this.xcmpTransformPos = base.transform.position.x;
+        // Keeps the MenuItemExitAnim end position in step with the dragged knob.
+        base.transform.GetComponent<MenuItemExitAnim>()._EndPos = this.pos;
+        this.currentSlideLenth = (base.transform.position - this.leftTexture.transform.position).magnitude;
+        this.slidervalue = this.currentSlideLenth / this.slideLenth;
+    }
+}
