@@ -284,7 +284,8 @@ public class GameManager: MissionHandler {
             PathHandler._ScrPathHandlerInstance._Car = mGoSelectedTruck.transform;
             CoinCollectionHandler._Truck = mGoSelectedTruck.transform;
             FuelCollectionHandler._Truck = mGoSelectedTruck.transform;
-            _Bg1.GetComponent<OffSetManager>().AssinTruckRef(mGoSelectedTruck.transform);
+            // No class OffSetManager exists; MeterOffsetManager is the one that has AssinTruckRef.
+            _Bg1.GetComponent<MeterOffsetManager>().AssinTruckRef(mGoSelectedTruck.transform);
         }
 
     }

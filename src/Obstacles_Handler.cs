@@ -82,6 +82,9 @@ public class Obstacles_Handler:MonoBehaviour
 
 	public void Reset_Obstacles()
 	{
+		// Was empty, so the two resets above were never started.
+		StartCoroutine(ResetColliders());
+		StartCoroutine(ResetRigidBodies());
 	}
 
 	/// <summary>

@@ -61,14 +61,16 @@ public class PauseScreenManager : GUIItemsManager
             CarController._ScrCarController.EndBreak();
             BoostHandler.Instance.EndBoost();
         }
-        // Both control buttons call the same SetControl.
+        // SetControl reads "Control", which nothing wrote: each button now saves its choice first.
         if (item.name == "2_TiltControl")
         {
+            PlayerPrefs.SetInt("Control", 1);
             GameManager._gameManagerInstance.SetControl();
         }
 
         if (item.name == "2_TouchControl")
         {
+            PlayerPrefs.SetInt("Control", 0);
             GameManager._gameManagerInstance.SetControl();
         }
     }

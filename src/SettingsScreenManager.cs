@@ -31,14 +31,15 @@ public class SettingsScreenManager : GUIItemsManager {
 			this._screenManager.LoadScreen("empty");
             GameManager._gameManagerInstance._ScreenManager.EnableInput();
         }
-        // Both control items make the same call with no argument, so the chosen control depends on
-        // SetControl alone.
+        // SetControl reads "Control", which nothing wrote: each item now saves its choice first.
         if (item.name == "2_TiltControl")
         {
+            PlayerPrefs.SetInt("Control", 1);
 			GameManager._gameManagerInstance.SetControl();
         }
         if (item.name == "2_TouchControl")
         {
+            PlayerPrefs.SetInt("Control", 0);
 			GameManager._gameManagerInstance.SetControl();
         }
     }
