@@ -169,6 +169,13 @@ public static class Program
             }
         }
         Console.WriteLine("screens: " + (screens.Count > 0 ? string.Join(" | ", screens) : Application.loadedLevelName));
+        if (CarController._ScrCarController != null && CarController._ScrCarController.gameObject.activeInHierarchy)
+        {
+            Transform truck = CarController._ScrCarController.transform;
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  truck x {0:F0} y {1:F1} angle {2:F0} speed {3:F1} {4} health {5:F2} fuel {6:F2} flips {7}",
+                truck.position.x, truck.position.y, truck.eulerAngles.z, truck.rigidbody.velocity.x,
+                CarController._ScrCarController.IsGrounded ? "grounded" : "airborne", DataHadler.TruckHealth, DataHadler.RemainingFuel, DataHadler._TotalRotation));
+        }
         foreach (KeyValuePair<string, string> entry in shown)
         {
             string before;

@@ -227,7 +227,7 @@ public static class Scenes
         {
             truck.AddComponent(type);
         }
-        Box("Roof", truck.transform, new Vector3(0, 0.75f, 0), new Vector3(2, 0.5f, 1), "Untagged", 10, true).AddComponent<TruckTopCollision>();
+        Box("Roof", truck.transform, new Vector3(0, 0.85f, 0), new Vector3(1.6f, 0.5f, 1), "Untagged", 10, true).AddComponent<TruckTopCollision>();
         foreach (float x in new float[] { -1f, 1f })
         {
             WheelController wheel = Obj("Wheel", truck.transform, new Vector3(x, -0.5f, 0), typeof(MeshRenderer), typeof(WheelController)).GetComponent<WheelController>();
@@ -247,10 +247,11 @@ public static class Scenes
     {
         Host.PrefabMode = true;
         GameObject tile = new GameObject(name);
+        tile.transform.position = new Vector3(0, -100, 0);
         for (int s = 0; s < segments; s++)
         {
-            Transform segment = Obj("Segment" + s, tile.transform, new Vector3(0, 0, 0)).transform;
-            float[] ground = { 0, 24, 0, 24, 26, 0.5f, 26, 28, 1f, 28, 30, 1.5f, 36, 40.96f, 0 };
+            Transform segment = Obj("Segment" + s, tile.transform, new Vector3(40.96f * s, 0, 0)).transform;
+            float[] ground = { 0, 24, 0, 24, 25, 0.6f, 25, 26, 1.2f, 26, 27, 1.8f, 27, 28, 2.4f, 28, 29, 3, 29, 30, 3.6f, 36, 40.96f, 0 };
             for (int g = 0; g < ground.Length; g += 3)
             {
                 Box("Ground", segment, new Vector3((ground[g] + ground[g + 1]) / 2, ground[g + 2] - 2, 0),

@@ -16,8 +16,8 @@ namespace UnityEngine
         public Vector3 max { get { return center + extents; } }
         public bool Intersects(Bounds other)
         {
-            return min.x <= other.max.x && max.x >= other.min.x && min.y <= other.max.y && max.y >= other.min.y
-                && min.z <= other.max.z && max.z >= other.min.z;
+            return min.x < other.max.x && max.x > other.min.x && min.y < other.max.y && max.y > other.min.y
+                && min.z < other.max.z && max.z > other.min.z;
         }
     }
 
