@@ -39,6 +39,8 @@ public static class Program
             try
             {
                 Command(words);
+                // One more frame, so that a screen just loaded has started as a person sees it.
+                Run(Step);
             }
             catch (Exception e)
             {
