@@ -185,7 +185,7 @@ public static class Scenes
         for (int i = 0; i < 3; i++)
         {
             float y = 0.48f + i * 0.08f;
-            GameObject knob = Obj(types[i] + "Slider", settings.transform, new Vector3(0.5f, y, 2), typeof(GUITexture), typeof(MenuItemExitAnim), typeof(HorozontalSlider));
+            GameObject knob = Obj(types[i] + "Slider", settings.transform, new Vector3(0.5f, y, 1), typeof(GUITexture), typeof(MenuItemExitAnim), typeof(HorozontalSlider));
             knob.transform.localScale = new Vector3(0.02f, 0.03f, 1);
             knob.GetComponent<GUITexture>().texture = new Texture2D("SliderKnob");
             HorozontalSlider slider = knob.GetComponent<HorozontalSlider>();
@@ -227,7 +227,7 @@ public static class Scenes
         {
             truck.AddComponent(type);
         }
-        Box("Roof", truck.transform, new Vector3(0, 0.85f, 0), new Vector3(1.6f, 0.5f, 1), "Untagged", 10, true).AddComponent<TruckTopCollision>();
+        Box("Roof", truck.transform, new Vector3(0, 1.2f, 0), new Vector3(1.6f, 0.4f, 1), "Untagged", 10, true).AddComponent<TruckTopCollision>();
         foreach (float x in new float[] { -1f, 1f })
         {
             WheelController wheel = Obj("Wheel", truck.transform, new Vector3(x, -0.5f, 0), typeof(MeshRenderer), typeof(WheelController)).GetComponent<WheelController>();
@@ -265,7 +265,6 @@ public static class Scenes
                 coin.tag = "Coin";
                 coin.layer = 12;
             }
-            if (s % 2 == 0)
             {
                 GameObject fuel = Obj("Fuel", collider, new Vector3(16, 1, 0), typeof(MeshRenderer), typeof(FuelCollectionHandler));
                 fuel.tag = "Fuel1";
@@ -273,7 +272,7 @@ public static class Scenes
             }
             if (hard)
             {
-                GameObject obstacle = Box("Obstacle", collider, new Vector3(19, 0.4f, 0), new Vector3(0.8f, 0.8f, 1), "Obstacle", 11, true);
+                GameObject obstacle = Box("Obstacle", collider, new Vector3(8, 0.4f, 0), new Vector3(0.8f, 0.8f, 1), "Obstacle", 11, true);
                 obstacle.AddComponent<Rigidbody>().isKinematic = true;
                 segment.gameObject.AddComponent<Obstacle>()._Obstacles = new Transform[] { obstacle.transform };
             }
