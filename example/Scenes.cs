@@ -291,7 +291,7 @@ public static class Scenes
     static GameObject Scenery()
     {
         Host.PrefabMode = true;
-        GameObject scenery = Obj("Scenery", null, new Vector3(0, 6, 5), typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCombination));
+        GameObject scenery = Obj("Scenery", null, new Vector3(0, 2, 5), typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCombination));
         for (int i = 0; i < 2; i++)
         {
             GameObject hill = Obj("Hill", scenery.transform, new Vector3(10 * i, 0, 0), typeof(MeshFilter), typeof(MeshRenderer));
