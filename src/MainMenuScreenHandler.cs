@@ -148,6 +148,9 @@ public class MainMenuScreenHandler : GUIItemsManager
             // Erases every saved PlayerPrefs key, including "selectedcar", then reloads the level
             // so all values start from defaults.
             PlayerPrefs.DeleteAll();
+            // Like every other reload, this one lets the old level's handlers go first; without it
+            // each later game over ran twice.
+            EventManager.HomeTrigger();
             Application.LoadLevel("GamePlay");
         }
         if (item.name=="Sound_on")

@@ -16,9 +16,9 @@ static class H
 
     static string Prefs(string seed)
     {
-        string dir = Path.Combine(Path.GetTempPath(), "trucktest-" + Guid.NewGuid().ToString("N"));
+        string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "trucktest-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        string file = Path.Combine(dir, "prefs.txt");
+        string file = System.IO.Path.Combine(dir, "prefs.txt");
         if (seed != null)
         {
             File.WriteAllText(file, seed.Replace(" ", "\t").Replace(";", "\n") + "\n");
@@ -37,7 +37,7 @@ static class H
 
     public static string Exec(string commands, string prefsFile)
     {
-        ProcessStartInfo info = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "example.dll"))
+        ProcessStartInfo info = new ProcessStartInfo("dotnet", System.IO.Path.Combine(AppContext.BaseDirectory, "example.dll"))
         {
             RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
         };
@@ -91,6 +91,11 @@ static class H
         DataHadler._PathIndex = 0;
         DataHadler._CrayonIndex = 0;
         DataHadler._GameOverCount = 0;
+        // A fresh process has no subscribers left by the levels of earlier tests.
+        foreach (var f in typeof(EventManager).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic))
+        {
+            if (typeof(Delegate).IsAssignableFrom(f.FieldType)) f.SetValue(null, null);
+        }
         Scenes.Register();
         Host.LoadLevelNow("GamePlay");
         Step(0.2f);
@@ -106,7 +111,7 @@ static class H
     }
 
     /// <summary>The shown screen of a screen manager.</summary>
-    public static T Screen<T>(ScreenManager manager) where T : Component
+    public static T Shown<T>(ScreenManager manager) where T : Component
     {
         return manager.GetComponentInChildren<T>();
     }
