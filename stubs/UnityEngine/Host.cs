@@ -35,18 +35,6 @@ namespace UnityEngine
 
         public static List<GameObject> SceneObjects() { return new List<GameObject>(mScene); }
 
-        public static GameObject Find(string objectName)
-        {
-            foreach (GameObject go in mScene)
-            {
-                if (go.name == objectName && go.activeInHierarchy)
-                {
-                    return go;
-                }
-            }
-            return null;
-        }
-
         /// <summary>
         /// Builds a level at once: the current scene is destroyed and the level's builder runs.
         /// </summary>

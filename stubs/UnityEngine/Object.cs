@@ -105,7 +105,6 @@ namespace UnityEngine
                 return mbActiveSelf && !mbPrefab && !mbDestroyed && (parent == null || parent.gameObject.activeInHierarchy);
             }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
         public void SetActive(bool value)
         {
@@ -273,15 +272,6 @@ namespace UnityEngine
             return coroutine;
         }
 
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine c in mCoroutines)
-            {
-                c.mbDone = true;
-            }
-            mCoroutines.Clear();
-        }
-
         internal override void OnCloned()
         {
             base.OnCloned();
@@ -300,7 +290,6 @@ namespace UnityEngine
         public Vector3 localPosition { get { return mLocalPosition; } set { mLocalPosition = value; } }
         public Quaternion localRotation { get { return mLocalRotation; } set { mLocalRotation = value; } }
         public Vector3 localScale { get { return mLocalScale; } set { mLocalScale = value; } }
-        public Vector3 localEulerAngles { get { return mLocalRotation.eulerAngles; } set { mLocalRotation = Quaternion.Euler(value); } }
 
         public Transform parent
         {
@@ -370,7 +359,6 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
         public void Rotate(Vector3 eulers) { mLocalRotation = mLocalRotation * Quaternion.Euler(eulers); }
-        public void Translate(Vector3 translation) { position = position + rotation * translation; }
 
         public int childCount { get { return mChildren.Count; } }
         public Transform GetChild(int index) { return mChildren[index]; }
@@ -385,7 +373,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public Transform Find(string childName) { return FindChild(childName); }
         public IEnumerator GetEnumerator() { return new List<Transform>(mChildren).GetEnumerator(); }
     }
 

@@ -39,8 +39,6 @@ namespace UnityEngine
         public Vector3 angularVelocity;
         public bool isKinematic;
         public bool useGravity = true;
-        public float mass = 1f;
-        public void AddForce(Vector3 force) { velocity += force / mass * Time.deltaTime; }
     }
 
     public class Collider : Component
@@ -86,7 +84,6 @@ namespace UnityEngine
     public class WheelCollider : Collider
     {
         public float motorTorque;
-        public float brakeTorque;
         public float steerAngle;
         public float rpm;
         public float radius = 0.5f;

@@ -82,7 +82,6 @@ namespace UnityEngine
         internal bool mbVisible;
         public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
         public Material[] materials { get { return new Material[] { sharedMaterial }; } }
-        public bool isVisible { get { return mbVisible; } }
 
         /// <summary>
         /// Sends OnBecameVisible when a shown renderer comes into an enabled camera's view, and
@@ -183,7 +182,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
         public float aspect { get { return (float)Screen.width / Screen.height; } }
 
         public static Camera main
