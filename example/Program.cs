@@ -170,6 +170,10 @@ public static class Program
                 shown[key] = "[" + (image.texture == null ? "" : image.texture.name) + "]";
             }
         }
+        if (AudioManager.instance != null)
+        {
+            shown["music"] = AudioManager.instance._MusicSource.isPlaying ? "on" : "off";
+        }
         Console.WriteLine("screens: " + (screens.Count > 0 ? string.Join(" | ", screens) : Application.loadedLevelName));
         if (CarController._ScrCarController != null && CarController._ScrCarController.gameObject.activeInHierarchy)
         {

@@ -34,7 +34,7 @@ public class JobTests
     {
         string file;
         string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_BackBtn\ntap 3_SettingsBtn\ntap 2_Back\ntap 1_FreeCoinsBtn\ntap 2_BackBtn\n"
-            + "tap 3_LeatherBoard\ntap 3_Achievement\ntap 3_RemoveAds\ntap Sound_off\ntap Sound_on\ntap 2_UnlockBtn\ntap 4_ResetData\nwait 1\ntap 3_PlayBtn\n",
+            + "tap 3_LeatherBoard\ntap 3_Achievement\ntap 3_RemoveAds\ntap Sound_on\ntap Sound_off\ntap 2_UnlockBtn\ntap 4_ResetData\nwait 1\ntap 3_PlayBtn\n",
             "CoinCollected 70", out file);
         Assert.Contains("MainMenu/_CoinsValue \"70\"", H.After(output, "wait 5.5"));
         Assert.Contains("screens: CarSelection | empty | empty", H.After(output, "tap 3_SelectCar"));
@@ -45,6 +45,8 @@ public class JobTests
         string removeAds = H.After(output, "tap 3_RemoveAds");
         Assert.Contains("request: InAppNonConsumable 1", removeAds);
         Assert.DoesNotContain("RemoveAddsDirectPurchaseSuccessful", removeAds);
+        Assert.Contains("music off", H.After(output, "tap Sound_on"));
+        Assert.Contains("music on", H.After(output, "tap Sound_off"));
         Assert.Contains("screens: MainMenu | empty | empty", H.After(output, "tap 2_UnlockBtn"));
         Assert.Contains("MainMenu/_CoinsValue \"0\"", H.After(output, "wait 1"));
         Assert.Contains("screens: LoadingScreen", H.After(output, "tap 3_PlayBtn"));
