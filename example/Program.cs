@@ -174,6 +174,12 @@ public static class Program
         {
             shown["music"] = AudioManager.instance._MusicSource.isPlaying ? "on" : "off";
         }
+        if (GameManager._gameManagerInstance != null)
+        {
+            Texture track = GameManager._gameManagerInstance._PathMaterial.mainTexture;
+            shown["track"] = "[" + (track == null ? "" : track.name) + "]";
+            shown["coins"] = GameManager._gameManagerInstance._CoinMaterial.color.ToString();
+        }
         Console.WriteLine("screens: " + (screens.Count > 0 ? string.Join(" | ", screens) : Application.loadedLevelName));
         if (CarController._ScrCarController != null && CarController._ScrCarController.gameObject.activeInHierarchy)
         {

@@ -87,7 +87,9 @@ public class JobTests
         string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_PlayBtn\ntap 2_NextpathBtn\ntap 2_UnlockPath\nwait 1\ntap 2_PrevpathBtn\ntap 4_PlayBtn\n");
         Assert.Contains("CustomSelection/_PathUnlockCost \"300\"", H.After(output, "tap 2_NextpathBtn"));
         Assert.Contains("screens: CustomSelection | empty | UDontHaveCoins", H.After(output, "tap 2_UnlockPath"));
-        Assert.Contains("screens: LoadingScreen", H.After(output, "tap 4_PlayBtn"));
+        string play = H.After(output, "tap 4_PlayBtn");
+        Assert.Contains("screens: LoadingScreen", play);
+        Assert.Contains("track [PathTexture0]", play);
     }
 
     [Fact]
@@ -97,6 +99,7 @@ public class JobTests
         Assert.Contains("screens: LoadingScreen", H.After(output, "wait 1"));
         Assert.Contains("screens: GamePlay", output);
         Assert.Contains("| TueTorialPopUp", output);
+        Assert.Contains("coins RGBA(1.00, 0.92, 0.02", output);
     }
 
     [Fact]
