@@ -169,6 +169,32 @@ public class RuleTests
         Assert.InRange(DataHadler.RemainingFuel, 0.99f, 1f);
     }
 
+    [Fact]
+    public void Truck_HitsCostLessWithResistance_FuelLastsLongerWithCapacity_AndAnEmptyTankCrashes()
+    {
+        GameManager gm = Drive("Car0_DamageResistance 1;Car0_FuelCapacity 1");
+        Transform truck = CarController._ScrCarController.transform;
+        GameObject[] obstacles = Host.SceneObjects().Where(o => o.CompareTag("Obstacle") && o.activeInHierarchy).ToArray();
+        obstacles[0].transform.position = truck.position;
+        Host.Step(1f / 30f);
+        Assert.Equal(0.83f, DataHadler.TruckHealth, 3);
+        gm._Carmanager._Cars[0]._DamageResistance = 0;
+        obstacles[1].transform.position = truck.position;
+        Host.Step(1f / 30f);
+        Assert.Equal(0.49f, DataHadler.TruckHealth, 3);
+        foreach (FuelCollectionHandler fuel in Host.SceneObjects().Select(o => o.GetComponent<FuelCollectionHandler>()).Where(f => f != null))
+        {
+            fuel.gameObject.SetActive(false);
+        }
+        float x = truck.position.x, tank = DataHadler.RemainingFuel;
+        H.Step(1f);
+        Assert.Equal((truck.position.x - x) / 600f, tank - DataHadler.RemainingFuel, 3);
+        DataHadler.RemainingFuel = 0.001f;
+        H.Step(0.5f);
+        Assert.Equal(0f, DataHadler.TruckHealth);
+        Assert.Equal("CrashedPopup", gm._otherScreenManager.CurrentScreenName);
+    }
+
     [Theory]
     [InlineData(30f)]
     [InlineData(-30f)]
