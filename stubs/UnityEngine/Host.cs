@@ -279,7 +279,7 @@ namespace UnityEngine
         /// Copies a whole hierarchy with its components, points references inside the copy at the
         /// copy, then wakes it (Awake) if it is active.
         /// </summary>
-        internal static Object Instantiate(Object original, Transform parent)
+        internal static Object Instantiate(Object original)
         {
             GameObject source = original is GameObject ? (GameObject)original : ((Component)original).gameObject;
             Dictionary<Object, Object> map = new Dictionary<Object, Object>();

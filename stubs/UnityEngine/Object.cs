@@ -51,15 +51,7 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original) { return Host.Instantiate(original, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object copy = Host.Instantiate(original, null);
-            Transform t = copy is GameObject ? ((GameObject)copy).transform : ((Component)copy).transform;
-            t.position = position;
-            t.rotation = rotation;
-            return copy;
-        }
+        public static Object Instantiate(Object original) { return Host.Instantiate(original); }
 
         public static T FindObjectOfType<T>() where T : Object
         {

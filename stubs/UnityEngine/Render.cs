@@ -251,8 +251,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool loop;
-        public bool mute;
         public bool isPlaying;
         public AudioClip lastPlayed;
         public void Play()
