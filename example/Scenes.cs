@@ -327,13 +327,9 @@ public static class Scenes
         mainCamera.tag = "MainCamera";
         GameObject guiCamera = Obj("GUICamera", null, new Vector3(0, 1000, -10), typeof(Camera));
         gameManager._guiCamera = guiCamera.GetComponent<Camera>();
-        gameManager._BgCamera = Obj("BgCamera", null, Vector3.zero).transform;
 
         int[] costs = { 0, 500, 1000, 2000, 3000, 5000 };
         gameManager._CarCost = costs;
-        gameManager._CarDamageResistance = new int[6];
-        gameManager._CarBoostCapacity = new int[6];
-        gameManager._IsTruckUnlock = new bool[6];
         gameManager._CoinColor = new Color[] { Color.yellow, Color.red, Color.green, Color.blue, Color.white, new Color(1, 0.5f, 0) };
         gameManager._NextUnlock = 1;
         gameManager._Carmanager = new CarManager();
@@ -385,9 +381,6 @@ public static class Scenes
         GameObject wreck = Obj("Wreck", null, Vector3.zero, typeof(MeshRenderer));
         wreck.SetActive(false);
         gameManager._GameOverCar = wreck;
-        gameManager.HighScoreBg = Obj("HighScoreBg", null, Vector3.zero).transform;
-        gameManager._NextMultiPlier = Obj("NextMultiPlier", null, Vector3.zero, typeof(TextMesh)).transform;
-        gameManager._NextmultiplierText = gameManager._NextMultiPlier.GetComponent<TextMesh>();
 
         // Shown in the menus, destroyed when a run starts.
         GameObject menuCar = Obj("MenuCar", null, new Vector3(-3, 0, 0), typeof(Rigidbody), typeof(WheelCollider), typeof(MoveCar), typeof(MeshRenderer));
@@ -442,7 +435,6 @@ public static class Scenes
         Obj("EventManager", null, Vector3.zero, typeof(EventManager), typeof(EventHandler));
         PopupManger popupManager = Obj("PopupManger", null, Vector3.zero, typeof(PopupManger)).GetComponent<PopupManger>();
         popupManager._ScreenManager = screenManagers[2];
-        popupManager._PopUpSubScreen = screenManagers[1];
         InitialCarProperties properties = Obj("InitialCarProperties", null, Vector3.zero, typeof(InitialCarProperties)).GetComponent<InitialCarProperties>();
         properties._CarProperties = new CarProperties[6];
         for (int i = 0; i < 6; i++)

@@ -123,7 +123,6 @@ namespace UnityEngine
 
     public class TextMesh : Component
     {
-        public string text = string.Empty;
     }
 
     /// <summary>
