@@ -172,7 +172,9 @@ public static class Program
         }
         if (AudioManager.instance != null)
         {
-            shown["music"] = AudioManager.instance._MusicSource.isPlaying ? "on" : "off";
+            AudioManager audio = AudioManager.instance;
+            shown["music"] = (audio._MusicSource.isPlaying ? "on " : "off ") + audio._MusicSource.volume.ToString("F2", CultureInfo.InvariantCulture);
+            shown["sound"] = audio._SfxSource.volume.ToString("F2", CultureInfo.InvariantCulture);
         }
         if (GameManager._gameManagerInstance != null)
         {

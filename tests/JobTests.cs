@@ -183,8 +183,11 @@ public class JobTests
         string restarted = H.After(output, "tap 3_RestartBtn");
         Assert.Contains("screens: GamePlay", restarted);
         Assert.True(H.Truck(restarted, "x") < 8);
-        output = H.Run(Crash + "tap 2_NoBtn\ntap 3_MenuBtn\nwait 1.5\n");
-        Assert.Contains("screens: MainMenu", H.After(output, "wait 1.5"));
+        foreach (string home in new[] { "tap 3_MenuBtn", "key Escape 0.1" })
+        {
+            output = H.Run(Crash + "tap 2_NoBtn\n" + home + "\nwait 1.5\n");
+            Assert.Contains("screens: MainMenu", H.After(output, "wait 1.5"));
+        }
     }
 
     [Fact]
@@ -221,15 +224,20 @@ public class JobTests
     }
 
     [Fact]
-    public void Settings_MusicSliderSavesItsValue()
+    public void Settings_SlidersSaveAndApply_BackAndEscapeClose()
     {
         string file;
-        string output = H.Run(H.Start + "tap 3_SettingsBtn\ndrag musicSlider 0.5\ntap 2_Back\n", null, out file);
+        string output = H.Run(H.Start + "tap 3_SettingsBtn\ndrag musicSlider 0.5\ndrag sfxSlider 0.35\ndrag CaliBerationSlider 0.3\ntap 2_Back\n"
+            + "tap 3_SettingsBtn\nkey Escape 0.1\n", null, out file);
         Assert.Contains("screens: MainMenu | Settings", H.After(output, "tap 3_SettingsBtn"));
+        Assert.Contains("music on 0.50", H.After(output, "drag musicSlider 0.5"));
+        Assert.Contains("sound 0.25", H.After(output, "drag sfxSlider 0.35"));
         Assert.Contains("screens: MainMenu | empty", H.After(output, "tap 2_Back"));
+        Assert.Contains("screens: MainMenu | empty", H.After(output, "key Escape 0.1"));
         var saved = H.Saved(file);
         Assert.Equal(0.5f, float.Parse(saved["music"], System.Globalization.CultureInfo.InvariantCulture), 3);
         Assert.Equal(0.5f, float.Parse(saved["MUSICVALUE"], System.Globalization.CultureInfo.InvariantCulture), 3);
+        Assert.Equal(0.3f, float.Parse(saved["CaliberationValue"], System.Globalization.CultureInfo.InvariantCulture), 3);
     }
 
     [Fact]

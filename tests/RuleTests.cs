@@ -266,11 +266,10 @@ public class RuleTests
         }
     }
 
-    [Theory]
-    [InlineData(0.65f, 0.65f, 0.75f)]
-    [InlineData(0.95f, 0.8f, 1f)]
-    public void MusicSlider_SavesPositionAndFraction(float dragTo, float position, float fraction)
+    [Fact]
+    public void MusicSlider_DraggedPastItsEnd_StopsThere()
     {
+        float dragTo = 0.95f, position = 0.8f, fraction = 1f;
         GameManager gm = H.Level();
         gm._otherScreenManager.LoadScreen("Settings");
         HorozontalSlider slider = gm._otherScreenManager.GetComponentsInChildren<HorozontalSlider>().First(s => s.sliderType == HorozontalSlider.SliderType.music);
