@@ -63,13 +63,9 @@ public static class Scenes
     {
         int slot = miSlot++;
         Vector3 position = new Vector3(0.05f + (slot % 14) * 0.065f, 0.04f + (slot / 14 % 12) * 0.08f, 1);
-        GameObject go = Obj(name, screen, position, typeof(MenuItemEntryAnim), typeof(MenuItemExitAnim));
+        GameObject go = Obj(name, screen, position, typeof(MenuItemEntryAnim), typeof(MenuItemExitAnim), item);
         go.GetComponent<MenuItemEntryAnim>()._EndPos = position;
         go.GetComponent<MenuItemExitAnim>()._EndPos = position;
-        if (item != null)
-        {
-            go.AddComponent(item);
-        }
         if (text)
         {
             go.AddComponent<GUIText>().fontSize = 16;
