@@ -125,10 +125,10 @@ public static class Program
             foreach (GameObject cameraObject in scene)
             {
                 Camera camera = cameraObject.GetComponent<Camera>();
-                if (camera != null && cameraObject.activeInHierarchy && Math.Abs(camera.WorldToScreenPoint(p).x - Screen.width / 2) <= Screen.width / 2
-                    && Math.Abs(camera.WorldToScreenPoint(p).y - Screen.height / 2) <= Screen.height / 2)
+                Vector3 screen = camera == null ? new Vector3(-1, -1, 0) : camera.WorldToScreenPoint(p);
+                if (cameraObject.activeInHierarchy && new Rect(0, 0, Screen.width, Screen.height).Contains(screen))
                 {
-                    return camera.WorldToScreenPoint(p);
+                    return screen;
                 }
             }
         }

@@ -374,16 +374,6 @@ namespace UnityEngine
         public RequireComponent(Type type) { }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
     /// <summary>
     /// Finds an engine message (Awake, Start, Update, ...) on a script: the most derived method of
     /// that name, of any visibility, as the engine calls it.
