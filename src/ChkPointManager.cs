@@ -30,8 +30,7 @@ public class ChkPointManager : MonoBehaviour
 			// becomes 2, so the next checkpoint is 1000 + 2000 = 3000.
 			_CurrentChkPoint += DataHadler.Multiplier * 1000;
 			DataHadler.NextMultiplier = _CurrentChkPoint;
-			// Nothing loaded these two screens, so the HUD multiplier (refreshed by ScoreIncreaser)
-			// never changed during a run.
+			// ScoreIncreaser refreshes the HUD multiplier; NextMultiplier shows the next checkpoint.
 			GameManager._gameManagerInstance._otherScreenManager.LoadScreen("ScoreIncreaser");
 			GameManager._gameManagerInstance._popUpScreen.LoadScreen("NextMultiplier");
 		}

@@ -126,7 +126,6 @@ public class ContinueScreenManager : GUIItemsManager
             {
                 // Saves the remaining time and pauses the countdown. The coins pop-up calls
                 // ResumeTime when it exits.
-                _screenManager.userdata = "Continue";
                 //if user don't have coins navigating to coin popUp
                 GameManager._gameManagerInstance._popUpScreen.LoadScreen("UDontHaveCoins");
                 GameManager._gameManagerInstance.continueRemainingTime = mTimeRemaining;

@@ -10,11 +10,6 @@ public class GUIItemsManager : MonoBehaviour
     public ScreenManager _screenManager;
 
     /// <summary>
-    /// Frame of the last back key press handled, so one press reaches one screen only.
-    /// </summary>
-    private static int miBackFrame = -1;
-
-    /// <summary>
     /// Hands the child items this manager and starts their entry; OnEntryAnimationCompleted
     /// follows once all have arrived, at the earliest next frame.
     /// </summary>
@@ -75,9 +70,8 @@ public class GUIItemsManager : MonoBehaviour
     /// </summary>
     public void checkUserButtonInput()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && miBackFrame != Time.frameCount && (_screenManager == null || _screenManager.IsInputEnabled))
+        if (Input.GetKeyDown(KeyCode.Escape) && (_screenManager == null || _screenManager.IsInputEnabled))
         {
-            miBackFrame = Time.frameCount;
             OnBackButton();
         }
     }

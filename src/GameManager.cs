@@ -284,7 +284,7 @@ public class GameManager: MissionHandler {
             PathHandler._ScrPathHandlerInstance._Car = mGoSelectedTruck.transform;
             CoinCollectionHandler._Truck = mGoSelectedTruck.transform;
             FuelCollectionHandler._Truck = mGoSelectedTruck.transform;
-            // No class OffSetManager exists; MeterOffsetManager is the one that has AssinTruckRef.
+            // The background's MeterOffsetManager scrolls with this truck.
             _Bg1.GetComponent<MeterOffsetManager>().AssinTruckRef(mGoSelectedTruck.transform);
         }
 
@@ -311,6 +311,7 @@ public class GameManager: MissionHandler {
 	public void SetCarUnLock(int index)
 	{
 		PlayerPrefs.SetInt("_IsTruckUnlock"+index,1);
+		_Carmanager._Cars[index]._IsAvailable = true;
 		if(index == 1)
 		{
         }

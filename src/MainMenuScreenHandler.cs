@@ -148,8 +148,7 @@ public class MainMenuScreenHandler : GUIItemsManager
             // Erases every saved PlayerPrefs key, including "selectedcar", then reloads the level
             // so all values start from defaults.
             PlayerPrefs.DeleteAll();
-            // Like every other reload, this one lets the old level's handlers go first; without it
-            // each later game over ran twice.
+            // As on every other reload, the old level's handlers let go before the level loads.
             EventManager.HomeTrigger();
             Application.LoadLevel("GamePlay");
         }

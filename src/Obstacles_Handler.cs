@@ -82,7 +82,7 @@ public class Obstacles_Handler:MonoBehaviour
 
 	public void Reset_Obstacles()
 	{
-		// Was empty, so the two resets above were never started.
+		// Puts the segment's obstacles, coins and fuel back where they started, over the next frames.
 		StartCoroutine(ResetColliders());
 		StartCoroutine(ResetRigidBodies());
 	}

@@ -61,7 +61,7 @@ public class PauseScreenManager : GUIItemsManager
             CarController._ScrCarController.EndBreak();
             BoostHandler.Instance.EndBoost();
         }
-        // SetControl reads "Control", which nothing wrote: each button now saves its choice first.
+        // Each button saves its choice under "Control", which SetControl reads.
         if (item.name == "2_TiltControl")
         {
             PlayerPrefs.SetInt("Control", 1);

@@ -31,15 +31,15 @@ public class SettingsScreenManager : GUIItemsManager {
 			this._screenManager.LoadScreen("empty");
             GameManager._gameManagerInstance._ScreenManager.EnableInput();
         }
-        // SetControl reads "Control", which nothing wrote: each item now saves its choice first.
+        // Each item saves its choice under "Control", which SetControl reads.
         if (item.name == "2_TiltControl")
         {
-            PlayerPrefs.SetInt("Control", 1);
+			PlayerPrefs.SetInt("Control", 1);
 			GameManager._gameManagerInstance.SetControl();
         }
         if (item.name == "2_TouchControl")
         {
-            PlayerPrefs.SetInt("Control", 0);
+			PlayerPrefs.SetInt("Control", 0);
 			GameManager._gameManagerInstance.SetControl();
         }
     }

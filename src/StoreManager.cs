@@ -52,8 +52,10 @@ public class StoreManager : GUIItemsManager {
             MainMenuScreenHandler.instance.AssignText();
             MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
         }
-        if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
-            MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
+        if ((UnityEngine.Object)NewMainMenuScreenHandler.instance != (UnityEngine.Object)null)
+            NewMainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
+        if ((UnityEngine.Object)CustomSelectionScreenHandler.instance != (UnityEngine.Object)null)
+            CustomSelectionScreenHandler.instance.ChangeCoinsBtnPos(true);
         if ((UnityEngine.Object)GameOverScreenHadler.instance != (UnityEngine.Object)null)
             GameOverScreenHadler.instance.AssignText();
     }
@@ -75,8 +77,10 @@ public class StoreManager : GUIItemsManager {
                 MainMenuScreenHandler.instance.AssignText();
                 MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
             }
-            if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
-                MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
+            if ((UnityEngine.Object)NewMainMenuScreenHandler.instance != (UnityEngine.Object)null)
+                NewMainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
+            if ((UnityEngine.Object)CustomSelectionScreenHandler.instance != (UnityEngine.Object)null)
+                CustomSelectionScreenHandler.instance.ChangeCoinsBtnPos(true);
             if ((UnityEngine.Object)GameOverScreenHadler.instance != (UnityEngine.Object)null)
                 GameOverScreenHadler.instance.AssignText();
         }
