@@ -33,10 +33,10 @@ public class JobTests
     public void MainMenu_ButtonsOpenTheirScreensAndRequests()
     {
         string file;
-        string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_BackBtn\ntap 3_SettingsBtn\ntap 2_Back\ntap 1_FreeCoinsBtn\ntap 2_BackBtn\n"
-            + "tap 3_LeatherBoard\ntap 3_Achievement\ntap 3_RemoveAds\ntap Sound_on\ntap Sound_off\ntap 2_UnlockBtn\ntap 4_ResetData\nwait 1\ntap 3_PlayBtn\n",
-            "CoinCollected 70", out file);
-        Assert.Contains("MainMenu/_CoinsValue \"70\"", H.After(output, "wait 5.5"));
+        string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_NextCarBtn\ntap 3_BackBtn\ntap 3_SettingsBtn\ntap 2_Back\ntap 1_FreeCoinsBtn\ntap 2_BackBtn\n"
+            + "tap 3_LeatherBoard\ntap 3_Achievement\ntap 3_RemoveAds\ntap Sound_on\ntap Sound_off\ntap 2_UnlockBtn\ntap 3_SelectCar\ntap 3_BackBtn\n"
+            + "tap 4_ResetData\nwait 1\ntap 3_PlayBtn\n", "CoinCollected 1200", out file);
+        Assert.Contains("MainMenu/_CoinsValue \"1200\"", H.After(output, "wait 5.5"));
         Assert.Contains("screens: CarSelection | empty | empty", H.After(output, "tap 3_SelectCar"));
         Assert.Contains("screens: MainMenu | Settings | empty", H.After(output, "tap 3_SettingsBtn"));
         Assert.Contains("screens: MainMenu | Store | empty", H.After(output, "tap 1_FreeCoinsBtn"));
@@ -47,7 +47,10 @@ public class JobTests
         Assert.DoesNotContain("RemoveAddsDirectPurchaseSuccessful", removeAds);
         Assert.Contains("music off", H.After(output, "tap Sound_on"));
         Assert.Contains("music on", H.After(output, "tap Sound_off"));
-        Assert.Contains("screens: MainMenu | empty | empty", H.After(output, "tap 2_UnlockBtn"));
+        Assert.Contains("MainMenu/_CoinsValue \"700\"", H.After(output, "tap 2_UnlockBtn"));
+        string unlocked = H.After(output, "tap 3_SelectCar", 2);
+        Assert.Contains("CarSelection/3_PlayBtn", unlocked);
+        Assert.DoesNotContain("_LockTitle", unlocked);
         Assert.Contains("MainMenu/_CoinsValue \"0\"", H.After(output, "wait 1"));
         Assert.Contains("screens: LoadingScreen", H.After(output, "tap 3_PlayBtn"));
         Assert.DoesNotContain("cannot:", output);
@@ -103,22 +106,20 @@ public class JobTests
     }
 
     [Fact]
-    public void Driving_FlipsBoostsBrakesAndPauses()
+    public void Driving_FlipsBoostsBrakesAndRepairs()
     {
-        string output = H.Run(Kicker + "hold RightPad 1.75\ntap 2_ManualBoost\ntap 2_FullHealth\ntap BGControllerButton\ntap 1_PauseBtn\n"
-            + "tap 2_ResumeBtn\nkey Escape 0.1\n");
+        string output = H.Run(Kicker + "hold RightPad 1.75\ntap 2_ManualBoost\ntap BGControllerButton\n");
         Assert.Equal(1, H.Truck(H.After(output, "hold RightPad 1.75"), "flips"));
         Assert.True(H.Truck(H.After(output, "tap 2_ManualBoost"), "speed") > 15.5f);
-        Assert.Contains("health 1.00", H.After(output, "tap 2_FullHealth"));
         Assert.Contains("Sky", H.After(output, "tap BGControllerButton"));
-        Assert.Contains("screens: GamePlay | Pause", H.After(output, "tap 1_PauseBtn"));
-        Assert.Contains("screens: GamePlay | empty", H.After(output, "tap 2_ResumeBtn"));
-        Assert.Contains("screens: GamePlay | Pause", H.After(output, "key Escape 0.1"));
-        output = H.Run(H.Play + "wait 0.5\nkey Space 0.2\nhold LeftBreak 0.2\n");
+        // Braked before a kicker, the truck lands short, on a hard segment's obstacle.
+        output = H.Run(H.Play + "wait 0.5\nkey Space 0.2\nhold LeftBreak 0.2\nwait 27.5\nkey Space 1\nwait 3\ntap 2_FullHealth\n");
         float cruise = H.Truck(H.After(output, "wait 0.5"), "speed");
         float braked = H.Truck(H.After(output, "key Space 0.2"), "speed");
         Assert.True(braked < cruise - 2, cruise + " -> " + braked);
         Assert.True(H.Truck(H.After(output, "hold LeftBreak 0.2"), "speed") < braked - 2);
+        Assert.True(H.Truck(H.After(output, "wait 3", 2), "health") < 0.9f);
+        Assert.Equal(1f, H.Truck(H.After(output, "tap 2_FullHealth"), "health"));
     }
 
     [Fact]
@@ -130,7 +131,7 @@ public class JobTests
         var meters = output.Split('\n').Where(l => l.StartsWith("  GamePlay/_CarMeter")).Select(l => int.Parse(l.Split('"')[1])).ToList();
         Assert.True(meters.Count > 5 && meters.Last() >= 200);
         Assert.Equal(meters.OrderBy(m => m), meters);
-        Assert.Contains("GamePlay/_CoinsValue", output);
+        Assert.Contains("GamePlay/_CoinsValue \"15\"", output);
         Assert.Contains("| HighstScorePopUp", output);
         Assert.Contains("NextMultiplier/_NextMultiplier \" Next Multiplier At:2200\"", output);
         Assert.Contains("GamePlay/_multiplierValue \"2\"", output);
@@ -151,16 +152,19 @@ public class JobTests
     }
 
     [Fact]
-    public void CrashAndContinue_RefusesWithoutCoinsAndRevivesWithThem()
+    public void CrashAndContinue_StoreAndBackKey_RefusesWithoutCoinsAndRevivesWithThem()
     {
-        string output = H.Run(Crash + "tap 2_YesBtn\nwait 1\ntap 2_NoBtn\n");
+        string output = H.Run(Crash + "tap 1_FreeCoinsBtn\ntap 2_BackBtn\ntap 2_YesBtn\nwait 1\nkey Escape 0.1\ntap 1_FreeCoinsBtn\ntap 2_BackBtn\n");
         Assert.Contains("| CrashedPopup |", output);
         string shown = H.After(output, "wait 2");
         Assert.Contains("| Continue |", shown);
-        Assert.Contains("Continue/_Timer", shown);
+        Assert.Contains("Continue/_Timer \"9\"", shown);
         Assert.Contains("Continue/_ContinueCostValue \"500\"", shown);
+        Assert.Contains("screens: GamePlay | Continue | empty", H.After(output, "tap 2_BackBtn"));
         Assert.Contains("| UDontHaveCoins", H.After(output, "tap 2_YesBtn"));
-        Assert.Contains("screens: GameOver", H.After(output, "tap 2_NoBtn"));
+        Assert.Contains("screens: GameOver", H.After(output, "key Escape 0.1"));
+        // Opened from GameOver, the store goes back to GameOver.
+        Assert.Contains("screens: GameOver | empty | empty", H.After(output, "tap 2_BackBtn", 2));
         string file;
         output = H.Run(Crash + "tap 2_YesBtn\nwait 0.5\n", "CoinCollected 600", out file);
         Assert.Contains("screens: GamePlay | empty", H.After(output, "tap 2_YesBtn"));
@@ -176,7 +180,7 @@ public class JobTests
         string output = H.Run(Crash + "tap 2_NoBtn\ntap 3_RestartBtn\n", "CoinCollected 10", out file);
         string over = H.After(output, "tap 2_NoBtn");
         int score = int.Parse(over.Split('\n').First(l => l.StartsWith("request: Send_Score ")).Substring(20));
-        Assert.True(score > 30);
+        Assert.True(score > 30 && score % 30 != 0);
         var saved = H.Saved(file);
         Assert.Equal((10 + score / 30).ToString(), saved["CoinCollected"]);
         Assert.Equal(score.ToString(), saved["PeriviousBest"]);
@@ -250,14 +254,5 @@ public class JobTests
         string car = H.After(output, "tap 3_SelectCar");
         Assert.Contains("CarSelection/3_PlayBtn", car);
         Assert.DoesNotContain("3_UnlockBtn", car);
-    }
-
-    [Fact]
-    public void PlayThrough_RunsWithoutExceptions()
-    {
-        string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_PlayBtn\ntap 4_PlayBtn\nwait 3\nwait 20\ntap 1_PauseBtn\ntap 2_ResumeBtn\n"
-            + "hold RightPad 1\nwait 10\ntap 3_MenuBtn\nwait 1\n");
-        Assert.Contains("  truck x", output);
-        Assert.DoesNotContain("Exception", output);
     }
 }

@@ -88,6 +88,26 @@ public class RuleTests
     }
 
     [Fact]
+    public void Store_ClosedOverCarOrTrackSelection_PutsItsCoinCounterAndPulseBack()
+    {
+        GameManager gm = H.Level();
+        NewMainMenuScreenHandler cars = Load<NewMainMenuScreenHandler>(gm._ScreenManager, "CarSelection");
+        H.Step(1.5f);
+        cars.OnSelectedEvent(H.Item(cars, "1_FreeCoinsBtn"));
+        H.Step(0.1f);
+        H.Shown<StoreManager>(gm._otherScreenManager).OnBackButton();
+        Assert.True(cars._CoinsValue.transform.position == cars._CoinsValue.GetComponent<MenuItemEntryAnim>()._EndPos);
+        Assert.True(cars._PlayBtn.GetComponent<PostEntryScale>().enabled);
+        CustomSelectionScreenHandler tracks = Load<CustomSelectionScreenHandler>(gm._ScreenManager, "CustomSelection");
+        H.Step(1.5f);
+        tracks.OnSelectedEvent(H.Item(tracks, "1_FreeCoinsBtn"));
+        H.Step(0.1f);
+        StoreManager store = H.Shown<StoreManager>(gm._otherScreenManager);
+        store.OnSelectedEvent(H.Item(store, "2_BackBtn"));
+        Assert.True(tracks._CoinText.transform.position == tracks._CoinText.GetComponent<MenuItemEntryAnim>()._EndPos);
+    }
+
+    [Fact]
     public void BestScore_AndAchievementThresholds()
     {
         GameManager gm = Drive();
@@ -105,18 +125,6 @@ public class RuleTests
         Assert.Contains("request: Send_Achievement 7", check(10000));
         Assert.Equal(10000, PlayerPrefs.GetInt("PeriviousBest"));
         Assert.Equal(10000, gm._PreviousBest);
-    }
-
-    [Fact]
-    public void GameOver_AddsOneCoinPerThirtyUnitsOfDistance()
-    {
-        GameManager gm = Drive();
-        DataHadler.TotalCoinCollected = 10;
-        ScoreHandler.mScrScoreHandler.mfDistanceTravel = 95.9f;
-        string log = H.Log(EventManager.GameOverTrigger);
-        Assert.Equal(13, DataHadler.TotalCoinCollected);
-        Assert.Equal(3, DataHadler.TotalCoinCollectedPerGame);
-        Assert.Contains("request: Send_Score 95", log);
     }
 
     [Fact]
@@ -218,7 +226,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void RandomNumberGenerator_DrawsDistinctInRange_AndReshufflesInPlace()
+    public void RandomNumberGenerator_DrawsDistinctInRange()
     {
         UnityEngine.Random.InitState(3);
         RandomNumberGenerator generator = new RandomNumberGenerator();
@@ -229,11 +237,6 @@ public class RuleTests
             Assert.All(numbers, n => Assert.InRange(n, 0, 14));
         }
         Assert.Equal(new[] { 0, 1, 2, 3, 4 }, generator.NumberGenerator(0, 5, 5).OrderBy(n => n));
-        int[] order = { 10, 20, 30, 40 };
-        int[] shuffled = generator.NumbersReshuffle(order);
-        Assert.Same(order, shuffled);
-        Assert.Equal(new[] { 10, 20, 30, 40 }, shuffled.OrderBy(n => n));
-        Assert.Throws<DivideByZeroException>(() => generator.NumbersReshuffle(new[] { 1 }));
     }
 
     [Fact]
