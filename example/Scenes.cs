@@ -187,7 +187,7 @@ public static class Scenes
             HorozontalSlider slider = knob.GetComponent<HorozontalSlider>();
             slider.sliderType = types[i];
             slider.leftTexture = Obj(types[i] + "Left", settings.transform, new Vector3(0.2f, y, 1), typeof(GUITexture)).GetComponent<GUITexture>();
-            slider.rightTexture = Obj(types[i] + "Right", settings.transform, new Vector3(0.8f, y, 1), typeof(GUITexture)).GetComponent<GUITexture>();
+            slider.rightTexture = Obj(types[i] + "Right", settings.transform, new Vector3(0.71f, y, 1), typeof(GUITexture)).GetComponent<GUITexture>();
         }
         Host.PrefabMode = false;
         GameObject pause = ScreenPrefab("Pause", typeof(PauseScreenManager), "2_HomeBtn 2_RestartBtn 2_ResumeBtn 2_TiltControl 2_TouchControl", "");

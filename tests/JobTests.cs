@@ -230,16 +230,22 @@ public class JobTests
     [Fact]
     public void Settings_SlidersSaveAndApply_BackAndEscapeClose()
     {
+        // Halfway and a quarter of the way along the scene's track.
+        HorozontalSlider slider = H.Level()._otherScreenManager._Screens.First(s => s.name == "Settings").GetComponentInChildren<HorozontalSlider>();
+        float left = slider.leftTexture.transform.position.x, right = slider.rightTexture.transform.position.x;
+        float half = left + (right - left) / 2, quarter = left + (right - left) / 4;
+        string music = "drag musicSlider " + half.ToString(System.Globalization.CultureInfo.InvariantCulture);
+        string sfx = "drag sfxSlider " + quarter.ToString(System.Globalization.CultureInfo.InvariantCulture);
         string file;
-        string output = H.Run(H.Start + "tap 3_SettingsBtn\ndrag musicSlider 0.5\ndrag sfxSlider 0.35\ndrag CaliBerationSlider 0.3\ntap 2_Back\n"
+        string output = H.Run(H.Start + "tap 3_SettingsBtn\n" + music + "\n" + sfx + "\ndrag CaliBerationSlider 0.3\ntap 2_Back\n"
             + "tap 3_SettingsBtn\nkey Escape 0.1\n", null, out file);
         Assert.Contains("screens: MainMenu | Settings", H.After(output, "tap 3_SettingsBtn"));
-        Assert.Contains("music on 0.50", H.After(output, "drag musicSlider 0.5"));
-        Assert.Contains("sound 0.25", H.After(output, "drag sfxSlider 0.35"));
+        Assert.Contains("music on 0.50", H.After(output, music));
+        Assert.Contains("sound 0.25", H.After(output, sfx));
         Assert.Contains("screens: MainMenu | empty", H.After(output, "tap 2_Back"));
         Assert.Contains("screens: MainMenu | empty", H.After(output, "key Escape 0.1"));
         var saved = H.Saved(file);
-        Assert.Equal(0.5f, float.Parse(saved["music"], System.Globalization.CultureInfo.InvariantCulture), 3);
+        Assert.Equal(half, float.Parse(saved["music"], System.Globalization.CultureInfo.InvariantCulture), 3);
         Assert.Equal(0.5f, float.Parse(saved["MUSICVALUE"], System.Globalization.CultureInfo.InvariantCulture), 3);
         Assert.Equal(0.3f, float.Parse(saved["CaliberationValue"], System.Globalization.CultureInfo.InvariantCulture), 3);
     }

@@ -272,7 +272,7 @@ public class RuleTests
     [Fact]
     public void MusicSlider_DraggedPastItsEnd_StopsThere()
     {
-        float dragTo = 0.95f, position = 0.8f, fraction = 1f;
+        float dragTo = 0.95f, fraction = 1f;
         GameManager gm = H.Level();
         gm._otherScreenManager.LoadScreen("Settings");
         HorozontalSlider slider = gm._otherScreenManager.GetComponentsInChildren<HorozontalSlider>().First(s => s.sliderType == HorozontalSlider.SliderType.music);
@@ -284,7 +284,7 @@ public class RuleTests
         Host.Step(1f / 30f);
         Input.SetMouse(false, Input.mousePosition);
         Host.Step(1f / 30f);
-        Assert.Equal(position, PlayerPrefs.GetFloat("music"), 3);
+        Assert.Equal(slider.rightTexture.transform.position.x, PlayerPrefs.GetFloat("music"), 3);
         Assert.Equal(fraction, PlayerPrefs.GetFloat("MUSICVALUE"), 3);
     }
 
