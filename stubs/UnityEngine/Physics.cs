@@ -1,6 +1,7 @@
 // Stand-in for the game engine's physics (Unity 4 API), plain: a body moves by its velocity
-// (with gravity) unless kinematic, box colliders are axis-aligned boxes, raycasts test them, and
-// a moving body that starts to overlap a trigger sends OnTriggerEnter. No collision response.
+// (with gravity) unless kinematic, box colliders are axis-aligned boxes, raycasts test them, a
+// moving body that starts to overlap a trigger sends OnTriggerEnter, and a wheel reports the rpm
+// of its body's speed. No collision response.
 using System;
 using System.Collections.Generic;
 
@@ -77,15 +78,26 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Holds its values; it takes no part in raycasts or triggers.
+    /// Holds its values and reports the rpm of its body's motion; it takes no part in raycasts or
+    /// triggers.
     /// </summary>
     public class WheelCollider : Collider
     {
         public float motorTorque;
         public float steerAngle;
-        public float rpm;
         public float radius = 0.5f;
         public float suspensionDistance = 0.1f;
+        /// <summary>
+        /// A wheel of this radius rolling at its body's speed along x: positive going right.
+        /// </summary>
+        public float rpm
+        {
+            get
+            {
+                Rigidbody body = attachedRigidbody;
+                return body == null ? 0f : body.velocity.x * 60f / (2f * Mathf.PI * radius);
+            }
+        }
         internal override bool Solid { get { return false; } }
     }
 
