@@ -372,7 +372,8 @@ public static class Scenes
         gameManager._CrayonMaterial = mCrayonMaterial;
         gameManager._CoinMaterial = mCoinMaterial;
         gameManager._BG = Obj("Background", null, new Vector3(0, 0, 10)).transform;
-        Obj("Sky", gameManager._BG, Vector3.zero, typeof(MeshRenderer), typeof(OffSetManager1)).GetComponent<OffSetManager1>()._mMyMaterial = new Material("Sky");
+        GameObject sky = Obj("Sky", gameManager._BG, Vector3.zero, typeof(MeshRenderer), typeof(OffSetManager1));
+        sky.renderer.material = sky.GetComponent<OffSetManager1>()._mMyMaterial = new Material("Sky");
         gameManager._BG.GetComponentInChildren<OffSetManager1>()._fSpeedX = 0.001f;
         GameObject wreck = Obj("Wreck", null, Vector3.zero, typeof(MeshRenderer));
         wreck.SetActive(false);
@@ -407,7 +408,7 @@ public static class Scenes
         ChkPointManager chkPoints = Obj("ChkPointManager", null, Vector3.zero, typeof(ChkPointManager)).GetComponent<ChkPointManager>();
         chkPoints._CurrentChkPoint = 200;
         GameObject meter = Obj("Bg1", null, Vector3.zero, typeof(MeshRenderer), typeof(MeterOffsetManager));
-        meter.GetComponent<MeterOffsetManager>()._mMyMaterial = new Material("Meter");
+        meter.renderer.material = meter.GetComponent<MeterOffsetManager>()._mMyMaterial = new Material("Meter");
         meter.GetComponent<MeterOffsetManager>().offsetcotoff = 1f;
         gameManager._Bg1 = meter.transform;
         PencilPosition pencil = Obj("Pencil", null, Vector3.zero, typeof(MeshRenderer), typeof(PencilPosition)).GetComponent<PencilPosition>();
