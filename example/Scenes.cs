@@ -282,19 +282,20 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The first tile of an environment: scenery, not indexed by PathHandler.
+    /// The first tile of an environment: scenery, not indexed by PathHandler. Its root is at the
+    /// origin, as MeshCombination needs to bake its parts in world space where they stand.
     /// </summary>
     static GameObject Scenery()
     {
         Host.PrefabMode = true;
-        GameObject scenery = Obj("Scenery", null, new Vector3(0, 2, 5), typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCombination));
+        GameObject scenery = Obj("Scenery", null, Vector3.zero, typeof(MeshFilter), typeof(MeshRenderer), typeof(MeshCombination));
         for (int i = 0; i < 2; i++)
         {
-            GameObject hill = Obj("Hill", scenery.transform, new Vector3(10 * i, 0, 0), typeof(MeshFilter), typeof(MeshRenderer));
+            GameObject hill = Obj("Hill", scenery.transform, new Vector3(10 * i, 2, 5), typeof(MeshFilter), typeof(MeshRenderer));
             hill.renderer.material = mPlainMaterial;
             hill.GetComponent<MeshFilter>().sharedMesh = Quad();
         }
-        Obj("WindFan", scenery.transform, new Vector3(6, 1, 0), typeof(MeshRenderer), typeof(WheelRotaion));
+        Obj("WindFan", scenery.transform, new Vector3(6, 3, 5), typeof(MeshRenderer), typeof(WheelRotaion));
         Host.PrefabMode = false;
         return scenery;
     }
