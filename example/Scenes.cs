@@ -195,6 +195,10 @@ public static class Scenes
         GameObject crashed = ScreenPrefab("CrashedPopup", typeof(CrashedPop), "", "");
         GameObject scoreIncreaser = ScreenPrefab("ScoreIncreaser", typeof(ScoreIncreaser), "", "");
         GameObject highScore = ScreenPrefab("HighstScorePopUp", typeof(HighestScorePop), "", "");
+        Host.PrefabMode = true;
+        // Its one image enters from below the screen; the pop-up closes once the image has arrived.
+        Element("NewBest", highScore.transform, false, typeof(GUIItem)).transform.position += new Vector3(0, -1, 0);
+        Host.PrefabMode = false;
         GameObject tutorial = ScreenPrefab("TueTorialPopUp", typeof(TuetorialPopUp), "", "");
         GameObject noCoins = ScreenPrefab("UDontHaveCoins", typeof(NotHaveEnoughCoinsPopUp), "", "");
         GameObject nextMultiplier = ScreenPrefab("NextMultiplier", typeof(NextMultiplierPopUp), "", "");
