@@ -144,6 +144,7 @@ public static class Scenes
     {
         Obj("Main Camera", null, new Vector3(0, 0, -10), typeof(Camera)).tag = "MainCamera";
         Obj("SplashScreen", null, Vector3.zero, typeof(SplashScreen)).GetComponent<SplashScreen>().runningTime = 5f;
+        Obj("ExternalInterfaceHandler", null, Vector3.zero, typeof(ExternalInterfaceHandler));
     }
 
     /// <summary>

@@ -36,16 +36,12 @@ public class ExternalInterfaceHandler : MonoBehaviour
 
     #region Properties
     /// <summary>
-    /// Never null: without a scene object (the splash scene) one is made on demand.
+    /// The scene's object, set in its Awake.
     /// </summary>
     public static ExternalInterfaceHandler Instance
     {
         get
         {
-            if (mInstance == null)
-            {
-                mInstance = new GameObject("ExternalInterfaceHandler").AddComponent<ExternalInterfaceHandler>();
-            }
             return mInstance;
         }
     }
@@ -57,8 +53,8 @@ public class ExternalInterfaceHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Prints the request. Billing answers the callback "false" (or "true" with _BillingPaid), a
-    /// rating answers "true", other requests do not call back.
+    /// Prints the request. Billing answers the callback "false" (or "true" with _BillingPaid), other
+    /// requests do not call back.
     /// </summary>
     public void SendRequest(eEXTERNAL_REQ_TYPE peType, string pstrId = "", ReceivedCallBack pCallBack = null)
     {
@@ -70,10 +66,6 @@ public class ExternalInterfaceHandler : MonoBehaviour
         if (peType == eEXTERNAL_REQ_TYPE.InAppConsumable || peType == eEXTERNAL_REQ_TYPE.InAppNonConsumable)
         {
             pCallBack(peType, pstrId, _BillingPaid ? "true" : "false");
-        }
-        else if (peType == eEXTERNAL_REQ_TYPE.RateApplication)
-        {
-            pCallBack(peType, pstrId, "true");
         }
     }
 }
