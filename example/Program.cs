@@ -31,7 +31,7 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             string[] words = line.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length == 0 || words[0].StartsWith("#"))
+            if (words.Length == 0)
             {
                 continue;
             }
