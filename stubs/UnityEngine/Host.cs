@@ -387,7 +387,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None, Space, LeftArrow, RightArrow, UpArrow, DownArrow, Escape, Return
+        None, Space, LeftArrow, RightArrow, Escape
     }
 
     /// <summary>

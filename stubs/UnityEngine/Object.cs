@@ -75,7 +75,6 @@ namespace UnityEngine
         string mTag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -85,10 +84,8 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return (Transform)mComponents[0]; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get { return mTag; } set { mTag = value; } }
         public bool CompareTag(string t) { return mTag == t; }
-        public bool activeSelf { get { return mbActiveSelf; } }
         public bool activeInHierarchy
         {
             get
@@ -157,7 +154,6 @@ namespace UnityEngine
             T[] all = GetComponentsInChildren<T>(false);
             return all.Length > 0 ? all[0] : null;
         }
-        public T[] GetComponentsInChildren<T>() where T : Object { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Object
         {
             List<T> found = new List<T>();
@@ -197,8 +193,6 @@ namespace UnityEngine
         public string tag { get { return mGameObject.tag; } set { mGameObject.tag = value; } }
         public bool CompareTag(string t) { return mGameObject.CompareTag(t); }
         public T GetComponent<T>() where T : Object { return mGameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return mGameObject.GetComponent(type); }
-        public T[] GetComponents<T>() where T : Object { return mGameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() where T : Object { return mGameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Object { return mGameObject.GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Object { return mGameObject.GetComponentsInChildren<T>(includeInactive); }
@@ -337,8 +331,6 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 up { get { return rotation * Vector3.up; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }

@@ -129,10 +129,6 @@ namespace UnityEngine
         {
             return Raycast(origin, direction, out hitInfo, Mathf.Infinity, -1);
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
-        {
-            return Raycast(origin, direction, out hitInfo, distance, -1);
-        }
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
         {
             return Raycast(ray.origin, ray.direction, out hitInfo, distance, layerMask);

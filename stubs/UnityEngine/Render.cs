@@ -156,7 +156,6 @@ namespace UnityEngine
     public class GUITexture : GUIElement
     {
         public Texture texture;
-        public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
     }
 
     /// <summary>
@@ -166,7 +165,6 @@ namespace UnityEngine
     {
         public string text = string.Empty;
         public int fontSize = 24;
-        public Material material;
 
         internal override Vector2 PixelSize()
         {
@@ -251,14 +249,9 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying;
-        public AudioClip lastPlayed;
-        public void Play()
-        {
-            isPlaying = true;
-            lastPlayed = clip;
-        }
+        public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip oneShot) { lastPlayed = oneShot; }
+        public void PlayOneShot(AudioClip oneShot) { }
     }
 
     /// <summary>
