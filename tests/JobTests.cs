@@ -237,12 +237,15 @@ public class JobTests
         string music = "drag musicSlider " + half.ToString(System.Globalization.CultureInfo.InvariantCulture);
         string sfx = "drag sfxSlider " + quarter.ToString(System.Globalization.CultureInfo.InvariantCulture);
         string file;
-        string output = H.Run(H.Start + "tap 3_SettingsBtn\n" + music + "\n" + sfx + "\ndrag CaliBerationSlider 0.3\ntap 2_Back\n"
-            + "tap 3_SettingsBtn\nkey Escape 0.1\n", null, out file);
+        string output = H.Run(H.Start + "tap 3_SettingsBtn\ntap 2_Back\ntap 3_SettingsBtn\n" + music + "\n" + sfx + "\ndrag CaliBerationSlider 0.3\n"
+            + "key Escape 0.1\n", null, out file);
         Assert.Contains("screens: MainMenu | Settings", H.After(output, "tap 3_SettingsBtn"));
+        string back = H.After(output, "tap 2_Back");
+        Assert.Contains("screens: MainMenu | empty", back);
+        Assert.DoesNotContain("music", back);
+        Assert.DoesNotContain("sound", back);
         Assert.Contains("music on 0.50", H.After(output, music));
         Assert.Contains("sound 0.25", H.After(output, sfx));
-        Assert.Contains("screens: MainMenu | empty", H.After(output, "tap 2_Back"));
         Assert.Contains("screens: MainMenu | empty", H.After(output, "key Escape 0.1"));
         var saved = H.Saved(file);
         Assert.Equal(half, float.Parse(saved["music"], System.Globalization.CultureInfo.InvariantCulture), 3);
