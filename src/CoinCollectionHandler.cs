@@ -49,10 +49,7 @@ public class CoinCollectionHandler : MissionHandler
 			{
 				mTempScale = mTargetScale;
 			}
-			else
-			{
-				transform.localScale							=	Vector3.MoveTowards(transform.localScale,mTempScale,0.001f);
-			}
+			transform.localScale							=	Vector3.MoveTowards(transform.localScale,mTempScale,0.001f);
 		}
 		if (!DataHadler.GameOver && moveCollider)
 		{
@@ -87,7 +84,12 @@ public class CoinCollectionHandler : MissionHandler
 	
 	private void OnTriggerEnter( Collider Other )
 	{
-		moveCollider										=	true;
+		// A coin the distance check already counted (layer 0 or "hide") is not counted again.
+		if (mCollider.gameObject.layer == 0 || mCollider.gameObject.layer == LayerMask.NameToLayer("hide"))
+		{
+			return;
+		}
+		moveCollider										=	false;
 		mCollider.gameObject.layer							=	LayerMask.NameToLayer("hide");
 		AudioManager.instance.CoinCollectionSound();
 		DataHadler.TotalCoinCollectedPerGame++;

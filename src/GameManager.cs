@@ -161,6 +161,9 @@ public class GameManager: MissionHandler {
         EnbleBgCamera(false);
         EventManager.GameStart -= Gamestart;
         EventManager.GameOver -= GameOver;
+        EventManager.Home -= Home;
+        EventManager.Pause -= GamePause;
+        EventManager.Resume -= GameResume;
     }
 
 
@@ -275,6 +278,7 @@ public class GameManager: MissionHandler {
         if(mGoSelectedTruck != null)
         {
             Destroy(mGoSelectedTruck);
+            mGoSelectedTruck = null;
         }
 
         if (mGoSelectedTruck == null)

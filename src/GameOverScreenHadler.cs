@@ -141,7 +141,7 @@ public class GameOverScreenHadler : GUIItemsManager
     {
         _CoinsGainedValue.text=DataHadler.TotalCoinCollectedPerGame.ToString();
         _CurrentDistanceValue.text=((int)ScoreHandler.mScrScoreHandler.mfDistanceTravel).ToString();
-        _ScoreValue.text=GameManager._gameManagerInstance._PreviousBest.ToString();   
+        _ScoreValue.text=DataHadler._Score.ToString();   
     }
 
    public IEnumerator UpdateCoin()

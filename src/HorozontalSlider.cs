@@ -40,23 +40,22 @@ public class HorozontalSlider : MonoBehaviour {
         {
             case HorozontalSlider.SliderType.music:
                 Vector3 position = base.transform.position;
-                // GetFloat returns 0 when the key has never been saved, so on first run the knob
-                // is moved to x 0.
-                this.xcmpTransformPos = PlayerPrefs.GetFloat("music");
+                // With no saved position the knob keeps its place on the track.
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("music", position.x);
                 if ((double)this.xcmpTransformPos != (double)position.x)
                     position.x = this.xcmpTransformPos;
                 base.transform.position = position;
                 break;
             case HorozontalSlider.SliderType.sfx:
                 Vector3 vector3_1 = base.transform.position;
-                this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue");
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue", vector3_1.x);
                 if ((double)this.xcmpTransformPos != (double)vector3_1.x)
                     vector3_1.x = this.xcmpTransformPos;
                 base.transform.position = vector3_1;
                 break;
             case HorozontalSlider.SliderType.CaliBeration:
                 Vector3 vector3_2 = base.transform.position;
-                this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue");
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue", vector3_2.x);
                 if ((double)this.xcmpTransformPos != (double)vector3_2.x)
                 {
                     Debug.Log((object)"CaliBeration");

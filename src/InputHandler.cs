@@ -36,6 +36,7 @@ public class InputHandler : MonoBehaviour
 	{
 		instance = this;
 		_layer.value =-1;
+		mbInverted = false;
 		if(DataHadler.Inverted == 1)
 		{
 			mbInverted = true;

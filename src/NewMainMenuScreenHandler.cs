@@ -249,7 +249,7 @@ public class NewMainMenuScreenHandler : GUIItemsManager
         if (item.name == "2_DamageUpgradeBtn")
         {
 
-            if (GameManager._gameManagerInstance._Carmanager._Cars[GameManager._gameManagerInstance._CarNo]._DamageResistance <= 5)
+            if (GameManager._gameManagerInstance._Carmanager._Cars[GameManager._gameManagerInstance._CarNo]._DamageResistance < 5)
             {
                 // Same pricing as fuel: with _DamageResistanceUpgrade at 3 and a unit cost of 40,
                 // the next level costs 160 coins.

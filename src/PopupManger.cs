@@ -51,8 +51,8 @@ public class PopupManger : MonoBehaviour {
             if (mlistcurrentPopUps[i] != null)
             {
                 Destroy(mlistcurrentPopUps[i]);
-               mlistcurrentPopUps.RemoveAt(i);
             }
+            mlistcurrentPopUps.RemoveAt(i);
         }
 
     }

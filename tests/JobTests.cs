@@ -64,8 +64,8 @@ public class JobTests
     {
         string file;
         string output = H.Run(H.Start + "tap 3_SelectCar\ntap 3_NextCarBtn\ntap 3_UnlockBtn\ntap 2_DamageUpgradeBtn\ntap 2_FuelUpgradeBtn\n"
-            + "tap 3_NextCarBtn\ntap 3_UnlockBtn\nwait 1\nkey Escape 0.1\ntap 3_PrevCarBtn\ntap 3_BackBtn\ntap 3_SelectCar\ntap 3_PlayBtn\n",
-            "CoinCollected 700", out file);
+            + "tap 3_NextCarBtn\ntap 2_DamageUpgradeBtn\ntap 3_UnlockBtn\nwait 1\nkey Escape 0.1\ntap 3_PrevCarBtn\ntap 3_BackBtn\ntap 3_SelectCar\ntap 3_PlayBtn\n",
+            "CoinCollected 700;Car2_DamageResistance 5", out file);
         string next = H.After(output, "tap 3_NextCarBtn");
         Assert.Contains("CarSelection/_UnlockCostValue \"500\"", next);
         Assert.Contains("CarSelection/3_UnlockBtn", next);
@@ -82,6 +82,8 @@ public class JobTests
         Assert.Equal("0", saved["_IsTruckUnlock2"]);
         Assert.Equal("1", saved["Car1_DamageResistanceUpgrade"]);
         Assert.Equal("1", saved["Car1_FuelCapacityUpgrade"]);
+        // Shown on a locked car at the top level, the damage upgrade sells nothing.
+        Assert.Equal("5", saved["Car2_DamageResistance"]);
     }
 
     [Fact]
@@ -189,7 +191,9 @@ public class JobTests
         Assert.True(H.Truck(restarted, "x") < 8);
         foreach (string home in new[] { "tap 3_MenuBtn", "key Escape 0.1" })
         {
-            output = H.Run(Crash + "tap 2_NoBtn\n" + home + "\nwait 1.5\n");
+            output = H.Run(Crash + "tap 2_NoBtn\n" + home + "\nwait 1.5\n", "PeriviousBest 9999");
+            over = H.After(output, "tap 2_NoBtn");
+            Assert.Contains("GameOver/_ScoreValue \"" + over.Split('\n').First(l => l.StartsWith("request: Send_Score ")).Substring(20) + "\"", over);
             Assert.Contains("screens: MainMenu", H.After(output, "wait 1.5"));
         }
     }

@@ -178,6 +178,47 @@ public class RuleTests
     }
 
     [Fact]
+    public void CoinPickUp_TouchedOnceCounted_CountsOnce_AndPulsesOnATallScreen()
+    {
+        Screen.height = 1080;
+        try
+        {
+            Drive();
+        }
+        finally
+        {
+            Screen.height = 640;
+        }
+        Transform truck = CarController._ScrCarController.transform;
+        CoinCollectionHandler[] coins = Host.SceneObjects().Select(o => o.GetComponent<CoinCollectionHandler>()).Where(c => c != null).ToArray();
+        CoinCollectionHandler coin = coins.First(c => c.moveCollider && c.gameObject.activeInHierarchy && c.transform.position.x > truck.position.x + 20);
+        foreach (CoinCollectionHandler other in coins.Where(c => c != coin))
+        {
+            other.gameObject.SetActive(false);
+        }
+        coin.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+        coin.mbEnable = true;
+        Vector3 scale = coin.transform.localScale;
+        int counted = DataHadler.TotalCoinCollectedPerGame;
+        coin.transform.position = truck.position;
+        H.Step(0.5f);
+        Assert.Equal(counted + 1, DataHadler.TotalCoinCollectedPerGame);
+        Assert.True(coin.transform.localScale.x > scale.x);
+    }
+
+    [Fact]
+    public void CreateTruck_Again_ReplacesTheTruck_AndTheCameraFollowsTheNewOne()
+    {
+        GameManager gm = Drive();
+        Transform first = CarController._ScrCarController.transform;
+        gm.CreateTruck();
+        H.Step(0.1f);
+        Transform target = Camera.main.GetComponent<CameraFallow>()._TargetObject;
+        Assert.False(target == null);
+        Assert.NotSame(first, target);
+    }
+
+    [Fact]
     public void Truck_HitsCostLessWithResistance_FuelLastsLongerWithCapacity_AndAnEmptyTankCrashes()
     {
         GameManager gm = Drive("Car0_DamageResistance 1;Car0_FuelCapacity 1");
@@ -270,10 +311,10 @@ public class RuleTests
     }
 
     [Fact]
-    public void MusicSlider_DraggedPastItsEnd_StopsThere()
+    public void MusicSlider_NeverSaved_DraggedPastItsEnd_StopsThere()
     {
         float dragTo = 0.95f, fraction = 1f;
-        GameManager gm = H.Level();
+        GameManager gm = H.Level("FirstTime Done");
         gm._otherScreenManager.LoadScreen("Settings");
         HorozontalSlider slider = gm._otherScreenManager.GetComponentsInChildren<HorozontalSlider>().First(s => s.sliderType == HorozontalSlider.SliderType.music);
         H.Step(0.1f);
