@@ -28,13 +28,13 @@ public class ColliderHandler : MonoBehaviour {
         // Movement runs only while the coin is visible to some camera.
         if (!this.mbEnableUpdate || !this.moveCoin)
             return;
-        if ((double)this.mfTime < (double)this.mfdelay)
+        if (this.mfTime < this.mfdelay)
         {
             this.mfTime += Time.deltaTime;
         }
         else
         {
-            if ((double)Vector3.Distance(this.mCollider.position, ColliderHandler._Truck.position) > 1.0)
+            if (Vector3.Distance(this.mCollider.position, ColliderHandler._Truck.position) > 1f)
                 this.mCollider.position = Vector3.MoveTowards(this.mCollider.position, ColliderHandler._Truck.position, this.mfSpeed * Time.deltaTime);
             else
             {

@@ -50,8 +50,8 @@ public class EventManager : MonoBehaviour {
                 // find these objects this frame.
                 foreach (GameObject gameObject in EventManager.ActiveObjects)
                 {
-                    if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
-                        UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                    if (gameObject != null)
+                        UnityEngine.Object.Destroy(gameObject);
                 }
             }
             EventManager.ActiveObjects.Clear();
@@ -60,7 +60,7 @@ public class EventManager : MonoBehaviour {
             EventManager.GameStart();
         }
         else
-            Debug.Log((object)"reference is missing");
+            Debug.Log("reference is missing");
         EventManager._IsGameOver = false;
     }
 
@@ -72,15 +72,15 @@ public class EventManager : MonoBehaviour {
             {
                 foreach (GameObject gameObject in EventManager.ActiveObjects)
                 {
-                    if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
-                        UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                    if (gameObject != null)
+                        UnityEngine.Object.Destroy(gameObject);
                 }
             }
             EventManager.ActiveObjects.Clear();
             EventManager.Home();
         }
         else
-            Debug.Log((object)"reference is missing");
+            Debug.Log("reference is missing");
     }
 
     public static void GameOverTrigger()
@@ -91,8 +91,8 @@ public class EventManager : MonoBehaviour {
             {
                 foreach (GameObject gameObject in EventManager.ActiveObjects)
                 {
-                    if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null)
-                        UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                    if (gameObject != null)
+                        UnityEngine.Object.Destroy(gameObject);
                 }
             }
             EventManager.ActiveObjects.Clear();
@@ -100,7 +100,7 @@ public class EventManager : MonoBehaviour {
                 EventManager.GameOver();
         }
         else
-            Debug.Log((object)"reference is missing");
+            Debug.Log("reference is missing");
         // Set even when GameOver has no subscriber.
         EventManager._IsGameOver = true;
     }
@@ -113,7 +113,7 @@ public class EventManager : MonoBehaviour {
         if (EventManager.Resume != null)
             EventManager.Resume();
         else
-            Debug.Log((object)"reference is missing");
+            Debug.Log("reference is missing");
     }
 
     public static void PauseTrigger()
@@ -121,7 +121,7 @@ public class EventManager : MonoBehaviour {
         if (EventManager.Pause != null)
             EventManager.Pause();
         else
-            Debug.Log((object)"reference is missing");
+            Debug.Log("reference is missing");
     }
 
     public delegate void GameEvent();

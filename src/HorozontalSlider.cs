@@ -42,23 +42,23 @@ public class HorozontalSlider : MonoBehaviour {
                 Vector3 position = base.transform.position;
                 // With no saved position the knob keeps its place on the track.
                 this.xcmpTransformPos = PlayerPrefs.GetFloat("music", position.x);
-                if ((double)this.xcmpTransformPos != (double)position.x)
+                if (this.xcmpTransformPos != position.x)
                     position.x = this.xcmpTransformPos;
                 base.transform.position = position;
                 break;
             case HorozontalSlider.SliderType.sfx:
                 Vector3 vector3_1 = base.transform.position;
                 this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue", vector3_1.x);
-                if ((double)this.xcmpTransformPos != (double)vector3_1.x)
+                if (this.xcmpTransformPos != vector3_1.x)
                     vector3_1.x = this.xcmpTransformPos;
                 base.transform.position = vector3_1;
                 break;
             case HorozontalSlider.SliderType.CaliBeration:
                 Vector3 vector3_2 = base.transform.position;
                 this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue", vector3_2.x);
-                if ((double)this.xcmpTransformPos != (double)vector3_2.x)
+                if (this.xcmpTransformPos != vector3_2.x)
                 {
-                    Debug.Log((object)"CaliBeration");
+                    Debug.Log("CaliBeration");
                     vector3_2.x = this.xcmpTransformPos;
                 }
                 base.transform.position = vector3_2;
@@ -101,14 +101,14 @@ public class HorozontalSlider : MonoBehaviour {
         }
         // Dragging needs a press that began on this knob, a held button, and a knob already inside
         // the track.
-        if (!this.toucActive || !Input.GetMouseButton(0) || ((double)this.pos.x < (double)this.leftTexture.transform.position.x || (double)this.pos.x > (double)this.rightTexture.transform.position.x))
+        if (!this.toucActive || !Input.GetMouseButton(0) || (this.pos.x < this.leftTexture.transform.position.x || this.pos.x > this.rightTexture.transform.position.x))
             return;
         // Converts pixels to the 0..1 screen space GUITexture positions use. Example: 540 on a
         // 1080 wide screen gives 0.5.
         this.pos.x = Input.mousePosition.x / Screen.width;
-		if ((double)this.pos.x >= (double)this.rightTexture.transform.position.x)
+		if (this.pos.x >= this.rightTexture.transform.position.x)
             this.pos.x = this.rightTexture.transform.position.x;
-        if ((double)this.pos.x <= (double)this.leftTexture.transform.position.x)
+        if (this.pos.x <= this.leftTexture.transform.position.x)
             this.pos.x = this.leftTexture.transform.position.x;
         base.transform.position = this.pos;
         this.xcmpTransformPos = base.transform.position.x;

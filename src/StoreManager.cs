@@ -47,16 +47,16 @@ public class StoreManager : GUIItemsManager {
         GameManager._gameManagerInstance._ScreenManager.EnableInput();
         // Coin labels on screens still alive are refreshed because purchases may have changed the
         // total. Each instance check is null when that screen is absent.
-        if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
+        if (MainMenuScreenHandler.instance != null)
         {
             MainMenuScreenHandler.instance.AssignText();
             MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
         }
-        if ((UnityEngine.Object)NewMainMenuScreenHandler.instance != (UnityEngine.Object)null)
+        if (NewMainMenuScreenHandler.instance != null)
             NewMainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
-        if ((UnityEngine.Object)CustomSelectionScreenHandler.instance != (UnityEngine.Object)null)
+        if (CustomSelectionScreenHandler.instance != null)
             CustomSelectionScreenHandler.instance.ChangeCoinsBtnPos(true);
-        if ((UnityEngine.Object)GameOverScreenHadler.instance != (UnityEngine.Object)null)
+        if (GameOverScreenHadler.instance != null)
             GameOverScreenHadler.instance.AssignText();
     }
 
@@ -72,16 +72,16 @@ public class StoreManager : GUIItemsManager {
             else
 				this._screenManager.LoadScreen("empty");
             GameManager._gameManagerInstance._ScreenManager.EnableInput();
-            if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
+            if (MainMenuScreenHandler.instance != null)
             {
                 MainMenuScreenHandler.instance.AssignText();
                 MainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
             }
-            if ((UnityEngine.Object)NewMainMenuScreenHandler.instance != (UnityEngine.Object)null)
+            if (NewMainMenuScreenHandler.instance != null)
                 NewMainMenuScreenHandler.instance.ChangeCoinsBtnPos(true);
-            if ((UnityEngine.Object)CustomSelectionScreenHandler.instance != (UnityEngine.Object)null)
+            if (CustomSelectionScreenHandler.instance != null)
                 CustomSelectionScreenHandler.instance.ChangeCoinsBtnPos(true);
-            if ((UnityEngine.Object)GameOverScreenHadler.instance != (UnityEngine.Object)null)
+            if (GameOverScreenHadler.instance != null)
                 GameOverScreenHadler.instance.AssignText();
         }
 		// Pack numbers 1 to 6 go straight to InAppCalling. AssignText, by contrast, reads
@@ -119,9 +119,9 @@ public class StoreManager : GUIItemsManager {
         // indexing throws. Null entries are skipped.
         for (int index = 0; index < GameManager._gameManagerInstance._StoreInfo.Length; ++index)
         {
-            if ((UnityEngine.Object)this._CoinPurchaseCost[index] != (UnityEngine.Object)null)
+            if (this._CoinPurchaseCost[index] != null)
                 this._CoinPurchaseCost[index].text = "$ " + GameManager._gameManagerInstance._StoreInfo[index]._PurchaseCost.ToString();
-            if ((UnityEngine.Object)this._CoinPurchaseValue[index] != (UnityEngine.Object)null)
+            if (this._CoinPurchaseValue[index] != null)
                 this._CoinPurchaseValue[index].text = GameManager._gameManagerInstance._StoreInfo[index]._CoinValue.ToString();
         }
     }
@@ -131,13 +131,13 @@ public class StoreManager : GUIItemsManager {
     /// </summary>
     public void UodateCoinText()
     {
-        if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
+        if (MainMenuScreenHandler.instance != null)
             MainMenuScreenHandler.instance.AssignText();
-        if ((UnityEngine.Object)MainMenuScreenHandler.instance != (UnityEngine.Object)null)
+        if (MainMenuScreenHandler.instance != null)
             MainMenuScreenHandler.instance.AssignText();
-        if ((UnityEngine.Object)NewMainMenuScreenHandler.instance != (UnityEngine.Object)null)
+        if (NewMainMenuScreenHandler.instance != null)
             NewMainMenuScreenHandler.instance.AssignText();
-        if ((UnityEngine.Object)CustomSelectionScreenHandler.instance != (UnityEngine.Object)null)
+        if (CustomSelectionScreenHandler.instance != null)
             CustomSelectionScreenHandler.instance.AssignText();
         this._CoinValue.text = DataHadler.TotalCoinCollected.ToString();
     }
