@@ -400,7 +400,7 @@ public class GameManager: MissionHandler {
 	/// This function is diffrent dummy function create for their differnt purposes
 	/// </summary>
 	/// <param name="x">This Is parameter for int value type</param>
-	public void UpdatUpgraDeNo(int x)
+	public void UpdateUpgradeNo(int x)
 	{
 	}
 	public void ChangeCoinColor(int index)
@@ -418,7 +418,7 @@ public class GameManager: MissionHandler {
 				
 	}
 
-	private void trrrr()
+	private void EnableTilt()
 	{
 		Debug.Log("AfterActivate");
 			_IsTilt = true;

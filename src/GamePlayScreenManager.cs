@@ -13,7 +13,7 @@ public class GamePlayScreenManager : GUIItemsManager
 
     public Transform _CarStatus;
 
-    Vector3 _temp;
+    Vector3 mv3StatusScale;
 
     public Texture2D[] _CarImage;
 
@@ -62,7 +62,7 @@ public class GamePlayScreenManager : GUIItemsManager
          // 50.
          targetFontsize= defaultFontSize + 20;
         Init();
-        _temp=_CarStatus.localScale;       
+        mv3StatusScale=_CarStatus.localScale;       
         ChangeCarStatus(DataHadler.TruckHealth);
         StartCoroutine(UpdateTexts());
         UpdateMultiplier();    
@@ -184,18 +184,18 @@ public class GamePlayScreenManager : GUIItemsManager
     // changing the car helth   
      public void ChangeCarStatus(float carstatus)
      {
-        _CarStatus.localScale = _temp;
+        _CarStatus.localScale = mv3StatusScale;
      }
     //updating ui values
      public IEnumerator UpdateTexts()
      {
          _CoinsValue.text = DataHadler.TotalCoinCollectedPerGame.ToString();
          _CarMeter.text = ((int)ScoreHandler.mScrScoreHandler.mfDistanceTravel).ToString();
-         _temp.x = DataHadler.RemainingFuel;
+         mv3StatusScale.x = DataHadler.RemainingFuel;
         // The life bar's X scale follows TruckHealth, while Y and Z keep the car status scale
         // captured in Start.
-        _temp.x = DataHadler.TruckHealth;
-         _LifeStatus.localScale = _temp;
+        mv3StatusScale.x = DataHadler.TruckHealth;
+         _LifeStatus.localScale = mv3StatusScale;
          _HighScoreValue.text = GameManager._gameManagerInstance._PreviousBest.ToString();
          // Refreshes every 0.5 s by restarting itself, and the null check ends the chain once this
          // screen is destroyed. Each outside StartCoroutine(UpdateTexts()) call starts a separate

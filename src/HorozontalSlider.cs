@@ -47,21 +47,21 @@ public class HorozontalSlider : MonoBehaviour {
                 base.transform.position = position;
                 break;
             case HorozontalSlider.SliderType.sfx:
-                Vector3 vector3_1 = base.transform.position;
-                this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue", vector3_1.x);
-                if (this.xcmpTransformPos != vector3_1.x)
-                    vector3_1.x = this.xcmpTransformPos;
-                base.transform.position = vector3_1;
+                Vector3 sfxPosition = base.transform.position;
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("sfxvalue", sfxPosition.x);
+                if (this.xcmpTransformPos != sfxPosition.x)
+                    sfxPosition.x = this.xcmpTransformPos;
+                base.transform.position = sfxPosition;
                 break;
             case HorozontalSlider.SliderType.CaliBeration:
-                Vector3 vector3_2 = base.transform.position;
-                this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue", vector3_2.x);
-                if (this.xcmpTransformPos != vector3_2.x)
+                Vector3 calibrationPosition = base.transform.position;
+                this.xcmpTransformPos = PlayerPrefs.GetFloat("CaliberationValue", calibrationPosition.x);
+                if (this.xcmpTransformPos != calibrationPosition.x)
                 {
                     Debug.Log("CaliBeration");
-                    vector3_2.x = this.xcmpTransformPos;
+                    calibrationPosition.x = this.xcmpTransformPos;
                 }
-                base.transform.position = vector3_2;
+                base.transform.position = calibrationPosition;
                 break;
         }
         this.pos = base.transform.position;

@@ -11,8 +11,8 @@ public class InputHandler : MonoBehaviour
 
 	public LayerMask _layer = -1;
 	public LayerMask _Layernew;
-	private float val1 = 0;
-	private float val2 = 0;
+	private float mfLeftRamp = 0;
+	private float mfRightRamp = 0;
 
 	private float mfTouchSenstivity = 8.5f;
 	private static float mfTouchValue = 0;
@@ -73,13 +73,13 @@ public class InputHandler : MonoBehaviour
 					// The ramp grows 8.5 per second toward 1.3, and Lerp clamps t at 1. At 60 fps
 					// each frame adds about 0.14, so on the eighth frame t passes 1 and the value
 					// sits at the target.
-					val2 = Mathf.MoveTowards(val2, 1.3f, mfTouchSenstivity * Time.deltaTime);
-					mfTouchValue = Mathf.Lerp(mfTouchValue,1, val2);
+					mfRightRamp = Mathf.MoveTowards(mfRightRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+					mfTouchValue = Mathf.Lerp(mfTouchValue,1, mfRightRamp);
 				}
 				else if (Input.acceleration.x < -0.1f || Input.GetKey(KeyCode.LeftArrow))
 				{
-					val1 = Mathf.MoveTowards(val1, 1.3f, mfTouchSenstivity * Time.deltaTime);
-					mfTouchValue = Mathf.Lerp(mfTouchValue,-1, val1);
+					mfLeftRamp = Mathf.MoveTowards(mfLeftRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+					mfTouchValue = Mathf.Lerp(mfTouchValue,-1, mfLeftRamp);
 				}
 			}
 			else
@@ -87,8 +87,8 @@ public class InputHandler : MonoBehaviour
 
 				// Grounded or inverted, both ramps restart at zero so the next tilt eases in
 				// again.
-				val1 = 0;
-				val2 = 0;
+				mfLeftRamp = 0;
+				mfRightRamp = 0;
 			}
 		}
 
@@ -124,13 +124,13 @@ public class InputHandler : MonoBehaviour
 						{
 							if(Input.mousePosition.x < Screen.width/2)
 							{
-								val1 = Mathf.MoveTowards(val1, 1.3f, mfTouchSenstivity * Time.deltaTime);
-								mfTouchValue = Mathf.Lerp(mfTouchValue,-1, val1);
+								mfLeftRamp = Mathf.MoveTowards(mfLeftRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+								mfTouchValue = Mathf.Lerp(mfTouchValue,-1, mfLeftRamp);
 							}
 							else
 							{
-								val2 = Mathf.MoveTowards(val2, 1.3f, mfTouchSenstivity * Time.deltaTime);
-								mfTouchValue = Mathf.Lerp(mfTouchValue,1, val2);
+								mfRightRamp = Mathf.MoveTowards(mfRightRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+								mfTouchValue = Mathf.Lerp(mfTouchValue,1, mfRightRamp);
 							}
 						}
 						else
@@ -139,13 +139,13 @@ public class InputHandler : MonoBehaviour
 							// toward -1.
 							if(Input.mousePosition.x >Screen.width/2)
 							{
-								val1 = Mathf.MoveTowards(val1, 1.3f, mfTouchSenstivity * Time.deltaTime);
-								mfTouchValue = Mathf.Lerp(mfTouchValue,-1, val1);
+								mfLeftRamp = Mathf.MoveTowards(mfLeftRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+								mfTouchValue = Mathf.Lerp(mfTouchValue,-1, mfLeftRamp);
 							}
 							else
 							{
-								val2 = Mathf.MoveTowards(val2, 1.3f, mfTouchSenstivity * Time.deltaTime);
-								mfTouchValue = Mathf.Lerp(mfTouchValue,1, val2);
+								mfRightRamp = Mathf.MoveTowards(mfRightRamp, 1.3f, mfTouchSenstivity * Time.deltaTime);
+								mfTouchValue = Mathf.Lerp(mfTouchValue,1, mfRightRamp);
 							}
 						}
 					}
@@ -163,8 +163,8 @@ public class InputHandler : MonoBehaviour
 		}
 		else
 		{
-			val1 = 0;
-			val2 = 0;
+			mfLeftRamp = 0;
+			mfRightRamp = 0;
 			// With no touch held, steering drifts toward 0.3, not 0, at 2 units per second.
 			mfTouchValue = Mathf.MoveTowards(mfTouchValue, 0.3f, 2 * Time.deltaTime);
 		}

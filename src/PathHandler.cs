@@ -118,7 +118,7 @@ public class PathHandler : MonoBehaviour
 
 	int GiveMeARandomNumber()
 	{
-		System.Collections.Generic.List<int> temp = new System.Collections.Generic.List<int>();
+		System.Collections.Generic.List<int> unusedIndices = new System.Collections.Generic.List<int>();
 		// Twenty hard indices minus five distinct used ones leave 15 candidates, so Range(0,15)
 		// spans the list because its int max is exclusive.
 		for (int iLoopIndex = 0; iLoopIndex < 20; iLoopIndex++)
@@ -129,11 +129,11 @@ public class PathHandler : MonoBehaviour
 			   iLoopIndex  ==  miForthUsedIndex ||
 			   iLoopIndex  ==  miFifthUsedIndex)) 
 			{
-				temp.Add(iLoopIndex);
+				unusedIndices.Add(iLoopIndex);
 			}
 		}
 
-		return temp[Random.Range(0,15)];
+		return unusedIndices[Random.Range(0,15)];
 
 	}
 
@@ -182,9 +182,9 @@ public class PathHandler : MonoBehaviour
 				_HardPathParts[iLoopIndex].position = new Vector3(-500,0,0);
 			}
 
-			Transform Ochild = environment.FindChild("Collider");
-			mCollider.Add(Ochild);
-			_ScrObsHandler[iLoopIndex] = Ochild.GetComponent<Obstacles_Handler>();
+			Transform collider = environment.FindChild("Collider");
+			mCollider.Add(collider);
+			_ScrObsHandler[iLoopIndex] = collider.GetComponent<Obstacles_Handler>();
 			// One hard segment per frame. Recycling stays off until the whole coroutine ends.
 			yield return null;
 		}

@@ -8,8 +8,8 @@ public class PencilPosition : MonoBehaviour
     Vector3 mv3WorldToScreenPoint;
     Vector3 mv3ScreenToWorldPoint;
 
-    Vector3 temp;
-    Vector3 temp2;
+    Vector3 mv3PencilPosition;
+    Vector3 mv3MaskPosition;
     // Use this for initialization
     void Start () 
     {
@@ -37,18 +37,18 @@ public class PencilPosition : MonoBehaviour
         {
             if(hit.collider.tag == "Path")
             {
-                temp = hit.point;
+                mv3PencilPosition = hit.point;
                 // The pencil sits one unit in front of the mask on z and 0.25 below the hit.
-                temp.z = _Mask.position.z - 1;
-                temp.y = temp.y - 0.25f;
+                mv3PencilPosition.z = _Mask.position.z - 1;
+                mv3PencilPosition.y = mv3PencilPosition.y - 0.25f;
 
-                temp2 = hit.point;
+                mv3MaskPosition = hit.point;
                 // The mask is shifted right of the hit by half its x scale.
-                temp2.x = temp2.x + _Mask.localScale.x/2;
-                temp2.z = _Mask.position.z;
+                mv3MaskPosition.x = mv3MaskPosition.x + _Mask.localScale.x/2;
+                mv3MaskPosition.z = _Mask.position.z;
 
-                transform.position = temp;
-                _Mask.position = temp2;
+                transform.position = mv3PencilPosition;
+                _Mask.position = mv3MaskPosition;
             }
         }
 	}
