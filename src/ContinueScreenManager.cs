@@ -18,7 +18,7 @@ public class ContinueScreenManager : GUIItemsManager
     public bool isTimerStart;
     public float delay;
     float _PauseTime, _ResumeTime;
-    int x = 10;
+    int miCountdownSeconds = 10;
     public int commanratio = 1;
 
     //initialising the contieu instance
@@ -55,7 +55,7 @@ public class ContinueScreenManager : GUIItemsManager
         {
             _screenManager.userdata = " ";
 			// setting up remanimg time to full after buy coins from store
-            x = GameManager._gameManagerInstance.continueRemainingTime;
+            miCountdownSeconds = GameManager._gameManagerInstance.continueRemainingTime;
         }
         else
         {
@@ -72,10 +72,10 @@ public class ContinueScreenManager : GUIItemsManager
         
         if (isTimerStart)
         {
-            // Remaining = x minus whole seconds since the start, after subtracting paused time.
-            // With x 10, 4.7 s elapsed and 1.2 s paused, that is 10 − 3 = 7. At zero or below, the
-            // game ends.
-            mTimeRemaining = x - (int)((Time.time - mStartTime)-delay);
+            // Remaining = miCountdownSeconds minus whole seconds since the start, after subtracting
+            // paused time. With 10, 4.7 s elapsed and 1.2 s paused, that is 10 − 3 = 7. At zero or
+            // below, the game ends.
+            mTimeRemaining = miCountdownSeconds - (int)((Time.time - mStartTime)-delay);
             _Timer.text=mTimeRemaining.ToString();
             if (mTimeRemaining <=0)
             {

@@ -341,7 +341,7 @@ public class NewMainMenuScreenHandler : GUIItemsManager
         {
             _DamageUpgrade[i].texture = _UpgradeTexture;
         }
-        for (int i = (int)GameManager._gameManagerInstance._Carmanager._Cars[GameManager._gameManagerInstance._CarNo]._DamageResistance; i < 5; i++)
+        for (int i = GameManager._gameManagerInstance._Carmanager._Cars[GameManager._gameManagerInstance._CarNo]._DamageResistance; i < 5; i++)
         {
             _DamageUpgrade[i].texture = _NormalTexture;
         }
