@@ -13,7 +13,7 @@ public class CoinCollectionHandler : MissionHandler
 	private			Vector3		mTempScale;
 	
 	private			float		mfScreenHeight;
-	private			float		mfdistbtncarandCoin;
+	private			float		mfDistanceBetweenCarAndCoin;
 	
 	private			float		mfSpeed             =   20.0f;
 	
@@ -59,10 +59,10 @@ public class CoinCollectionHandler : MissionHandler
 	            mfTime += Time.deltaTime;
 	            return;
 	        }
-			mfdistbtncarandCoin					=	Vector3.Distance(mCollider.position,_Truck.position);
+			mfDistanceBetweenCarAndCoin					=	Vector3.Distance(mCollider.position,_Truck.position);
 			// Layer 0 marks the coin as already counted, so each coin is counted once. Its speed
 			// is the truck's speed plus 10, so it catches a moving truck.
-			if (mfdistbtncarandCoin <= 8.0f)
+			if (mfDistanceBetweenCarAndCoin <= 8.0f)
 			{
 				if (mCollider.gameObject.layer	!=	0)
 				{
@@ -73,7 +73,7 @@ public class CoinCollectionHandler : MissionHandler
 				mCollider.position						=	Vector3.MoveTowards(mCollider.position,_Truck.position,mfSpeed *  Time.deltaTime);
 			}
 			// Within 2 units the coin stops following and is hidden on the "hide" layer.
-			if (mfdistbtncarandCoin <= 2.0f)
+			if (mfDistanceBetweenCarAndCoin <= 2.0f)
 			{
 				moveCollider								=	false;
 				mCollider.gameObject.layer					=	LayerMask.NameToLayer("hide");

@@ -12,7 +12,7 @@ public class FuelCollectionHandler : MissionHandler
 	private			Vector3		mTargetScale;
 	private			Vector3		mTempScale;
 	
-	private			float		mfdistbtncarandCoin;
+	private			float		mfDistanceBetweenCarAndFuel;
 	
 	private			float		mfSpeed             =   100.0f;
 	
@@ -65,9 +65,9 @@ public class FuelCollectionHandler : MissionHandler
 	            mfTime += Time.deltaTime;
 	            return;
 	        }
-			mfdistbtncarandCoin											=	Vector3.Distance(mCollider.position,_Truck.position);
+			mfDistanceBetweenCarAndFuel											=	Vector3.Distance(mCollider.position,_Truck.position);
 			// Within 8 units the pickup flies toward the truck at a fixed 100 units per second.
-			if (mfdistbtncarandCoin < 8)
+			if (mfDistanceBetweenCarAndFuel < 8)
 			{
 				if (mCollider.gameObject.layer	!=	0)
 				{
@@ -75,7 +75,7 @@ public class FuelCollectionHandler : MissionHandler
 				}
                 mCollider.position										=	Vector3.MoveTowards( mCollider.position,_Truck.position,mfSpeed *  Time.deltaTime);
 			}
-			if (mfdistbtncarandCoin <= 2)
+			if (mfDistanceBetweenCarAndFuel <= 2)
 			{
 				// Each pickup adds 0.1 fuel, capped at 1.0; for example, 0.95 becomes 1.0.
 				DataHadler.RemainingFuel += 0.1f;
